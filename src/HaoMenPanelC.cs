@@ -3,11 +3,7 @@ using UnityEngine.UI;
 using Random = System.Random;
 using System;
 using UnityEngine.SceneManagement;
-using UnityEngine.SocialPlatforms.Impl;
-using LItJson;
 using DG.Tweening;
-using Unity.VisualScripting;
-using static RoomGridMove;
 
 /// <summary>
 /// Confirm step for one noble-house trade row; column 4 "0" means the player sells, anything else

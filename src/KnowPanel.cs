@@ -3,11 +3,7 @@ using UnityEngine.UI;
 using Random = System.Random;
 using System;
 using UnityEngine.SceneManagement;
-using UnityEngine.SocialPlatforms.Impl;
-using LItJson;
 using DG.Tweening;
-using Unity.VisualScripting;
-using static RoomGridMove;
 
 /// <summary>
 /// Foresight panel: shows the upgrade cost and days foreseen, and lists upcoming events.

@@ -3,11 +3,7 @@ using UnityEngine.UI;
 using Random = System.Random;
 using System;
 using UnityEngine.SceneManagement;
-using UnityEngine.SocialPlatforms.Impl;
-using LItJson;
 using DG.Tweening;
-using Unity.VisualScripting;
-using static RoomGridMove;
 
 public class LetterPanel : MonoBehaviour
 {

@@ -14,6 +14,7 @@ public class MainLoad : MonoBehaviour
     public static int GuidOrder;
     //UI声效ID
     public static int UIAudioID;
+    public enum UIAudios { clickA = 1, News = 6 }
     //是否广告读取完成
     public static bool isFinshAD;
     //是否关闭广告

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Audio;
 
 /// <summary>
 /// Skill row. The GameObject name is parsed as the skill index into AllSkill and Skill_now, so it
