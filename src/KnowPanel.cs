@@ -130,7 +130,7 @@ public class KnowPanel : MonoBehaviour
             if (int.Parse(MainLoad.PerData[10]) >= MainLoad.KnowLvMax) {
                 MainLoad.TipShow.Add(new() { "1", "预知等级已达上限！" });
             } else {
-                MainLoad.TipShow.Add(new() { "1", "银钱不足！" });
+                MainLoad.TipShow.Add(new() { "1", "记忆碎片不足！" });
             }
         }
     }
