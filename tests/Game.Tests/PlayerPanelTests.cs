@@ -354,6 +354,9 @@ public class PlayerPanelTests
         Engine.Step();
         Assert.Same(list, MainLoad.TaskData_now);
         Assert.Equal("今日刷新次数已达上限！", LastTip());
+        MainLoad.PerData[6] = "-1";                                   // a new real day
+        Engine.Step(600);
+        Assert.Equal("0", MainLoad.PerData[5]);
         Assert.Empty(Engine.Errors);
     }
 
