@@ -6,8 +6,8 @@ public class SetPanel : MonoBehaviour
 {
     private void Start()
     {
-
-       
+        transform.Find("MusicBT").GetComponent<Toggle>().onValueChanged.AddListener(delegate (bool isOn) { MusicSet(); });
+        transform.Find("AudioBT").GetComponent<Toggle>().onValueChanged.AddListener(delegate (bool isOn) { AudioSet(); });
 
         initShow();
     }

@@ -7,6 +7,8 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
+    public delegate void UnityAction<T0>(T0 arg0);
+
     public class UnityEvent
     {
         private readonly List<UnityAction> listeners = new List<UnityAction>();
@@ -18,6 +20,18 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (var call in listeners.ToArray()) call();
+        }
+    }
+
+    public class UnityEvent<T0>
+    {
+        private readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in listeners.ToArray()) call(arg0);
         }
     }
 }
@@ -48,7 +62,23 @@ namespace UnityEngine.UI
 
     public class Toggle : Behaviour
     {
-        public bool isOn { get; set; } = true;
+        private bool on = true;
+
+        public UnityEvent<bool> onValueChanged { get; private set; } = new UnityEvent<bool>();
+
+        // Setting a new value tells the listeners, as a click on the toggle does.
+        public bool isOn
+        {
+            get => on;
+            set
+            {
+                if (on == value) return;
+                on = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+
+        internal override void OnCloned() => onValueChanged = new UnityEvent<bool>();
     }
 
     public class CanvasScaler : Behaviour

@@ -234,10 +234,8 @@ public class PlayerPanelTests
         Assert.Equal(0, MainLoad.UIAudioID);                          // the click sound played
         Assert.True(Game.At(panel, "MusicBT").GetComponent<Toggle>().isOn);
 
-        Game.At(panel, "MusicBT").GetComponent<Toggle>().isOn = false; // the toggle calls MusicSet
-        panel.MusicSet();
+        Game.At(panel, "MusicBT").GetComponent<Toggle>().isOn = false;
         Game.At(panel, "AudioBT").GetComponent<Toggle>().isOn = false;
-        panel.AudioSet();
         Assert.Equal(new List<string> { "0", "0" }, MainLoad.SetData);
         MainLoad.UIAudioID = 2;
         Engine.Step();
@@ -248,7 +246,6 @@ public class PlayerPanelTests
 
         Game.At(music, "CoinS").GetComponent<AudioSource>().isPlaying = true;
         Game.At(panel, "AudioBT").GetComponent<Toggle>().isOn = true;
-        panel.AudioSet();
         Engine.Step(3);
         Assert.True(On(music, "CoinS"));                              // the queued sound plays
         Game.At(music, "CoinS").GetComponent<AudioSource>().isPlaying = false;
