@@ -99,6 +99,7 @@ public class NPCSceneShow : MonoBehaviour
         initAAddNPC_NormalMan();
         initAddNPC_Police();
         initAddNPC_Famous();
+        initAddNPC_Other();
     }
 
     private void Update()
@@ -121,6 +122,7 @@ public class NPCSceneShow : MonoBehaviour
             AddNPC_NormalMan();
             AddNPC_Police();
             AddNPC_Famous();
+            AddNPC_Other();
         }
     }
 

@@ -49,6 +49,14 @@ public class PerFamous_S : MonoBehaviour
         speedRand = (TrueRandom.GetRanom(40) + 80) / 100f;
         F_animator = transform.Find("body").GetComponent<Animator>();
         ShiliID = "Famous"+MainLoad.NPCShiliIndex.ToString();
+        if (MainLoad.NPCShiliIndex < 100000)
+        {
+            MainLoad.NPCShiliIndex++;
+        }
+        else
+        {
+            MainLoad.NPCShiliIndex = 0;
+        }
     }
 
     private void initShow()

@@ -83,5 +83,9 @@ public class PerGoodsCanClick : MonoBehaviour, IPointerDownHandler, IPointerUpHa
                 clickBT();
             }
         }
+        else
+        {
+            DownCD = 0;
+        }
     }
 }

@@ -144,10 +144,9 @@ public class TradeEndPanel : MonoBehaviour {
                 {
                     transform.Find("BuyBT").Find("BTBack").gameObject.SetActive(true);
                 }
-                // Top-up is offered only when coins cover at least half the price, or when
-                // PerData[16] still holds remaining ad uses. The buy button shifts left to make
-                // room.
-                if (FormulaData.CoinsBiJiao() *2 >= PriceNow|| int.Parse(MainLoad.PerData[16])>0)
+                // Top-up is offered only when coins cover at least half the price and PerData[16]
+                // still holds remaining ad uses. The buy button shifts left to make room.
+                if (FormulaData.CoinsBiJiao() *2 >= PriceNow&& int.Parse(MainLoad.PerData[16])>0)
                 {
                     if (!transform.Find("BuADBT").gameObject.activeSelf)
                     {

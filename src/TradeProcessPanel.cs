@@ -127,8 +127,9 @@ public class TradeProcessPanel : MonoBehaviour
                 SkillReleaseID_player = SkillID_CanUse[0];
                 // Adds both the base bonus ([0]) and the crit bonus ([1]) to the running haggle
                 // percent, kept to one decimal.
-                MainLoad.TradeDataNow[5] = (float.Parse(MainLoad.TradeDataNow[5]) + FormulaData.TanJiaForTrader(SkillReleaseID_player, int.Parse(MainLoad.TradeDataNow[1]))[0] + FormulaData.TanJiaForTrader(SkillReleaseID_player, int.Parse(MainLoad.TradeDataNow[1]))[1]).ToString("f1");
-                SkillShow_P(SkillReleaseID_player, FormulaData.TanJiaForTrader(SkillReleaseID_player, int.Parse(MainLoad.TradeDataNow[1]))[0], FormulaData.TanJiaForTrader(SkillReleaseID_player, int.Parse(MainLoad.TradeDataNow[1]))[1]);
+                List<float> tanjia = FormulaData.TanJiaForTrader(SkillReleaseID_player, int.Parse(MainLoad.TradeDataNow[1]));
+                MainLoad.TradeDataNow[5] = (float.Parse(MainLoad.TradeDataNow[5]) + tanjia[0] + tanjia[1]).ToString("f1");
+                SkillShow_P(SkillReleaseID_player, tanjia[0], tanjia[1]);
                 SkillID_CanUse.RemoveAt(0);
             }
             else
