@@ -17,7 +17,7 @@ public class StreetTests
         Game.Start();
         MainLoad.GuidOrder = 100;
         MainLoad.isFirstStart = false;
-        MainLoad.PerData[2] = "10";
+        MainLoad.PerData[2] = "10";   // traders 0, 1, 2 and 8 trade
         var ui = Game.Make<PanelUI>();
         var street = Game.Make<NPCSceneShow>();
         Engine.Step();
@@ -65,6 +65,19 @@ public class StreetTests
         Engine.Step();
         Assert.Equal("沈括<color=#559646ff>(30)</color>", Game.Text(icons[0], "Name"));
         Assert.Equal("苏小妹<color=#559646ff>(0)</color>", Game.Text(icons[1], "Name"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AnOpenMarketCrowdsTheStreetAndSpeedsArrivals()
+    {
+        Game.Start();
+        MainLoad.isFirstStart = false;
+        MainLoad.PerData[11] = "1";
+        var street = Game.Make<NPCSceneShow>();
+        Engine.Step(26);   // the cooldown steps by Market_Data[0] = 2: the other visitor comes at frame 26
+        Assert.Equal("28 18 2 1 2", Counts(street));
+        Assert.Equal("0 1", string.Join(" ", Names(Game.At(street, "Trader")).Split(' ').Distinct().OrderBy(n => n)));   // level 1: trader 0 and the next one
         Assert.Empty(Engine.Errors);
     }
 
