@@ -181,6 +181,7 @@ public class HaoMenPanelC : MonoBehaviour
                         // earlier would make later reads use the next row.
                         MainLoad.HaoMenTrade_now.RemoveAt(transform.parent.GetComponent<HaoMenPanel>().HaoMenTradeID_Click);
                         MainLoad.isUpdateHaoMenTrade = true;
+                        MainLoad.isGamePause = false;
                         transform.parent.Find("PanelB").gameObject.SetActive(true);
                         MainLoad.isSaveData = true;
                         // Deactivating last lets the flags and PanelB switch take effect before
@@ -218,6 +219,7 @@ public class HaoMenPanelC : MonoBehaviour
                 // Removed after the tip above reads columns 1 and 2 of this row.
                 MainLoad.HaoMenTrade_now.RemoveAt(transform.parent.GetComponent<HaoMenPanel>().HaoMenTradeID_Click);
                 MainLoad.isUpdateHaoMenTrade = true;
+                MainLoad.isGamePause = false;
                 transform.parent.Find("PanelB").gameObject.SetActive(true);
                 MainLoad.isSaveData = true;
                 gameObject.SetActive(false);

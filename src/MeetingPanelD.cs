@@ -158,8 +158,7 @@ public class MeetingPanelD : MonoBehaviour
                     break;
                 }
             }
-            // The notice reports fame times 3, but only closeness is added here; PerData[14] is
-            // not changed.
+            MainLoad.PerData[14] = (int.Parse(MainLoad.PerData[14]) + AddRelationMingqi[1] * 3).ToString(); //增加名气
             MainLoad.TipShow.Add(new List<string> { "0", "亲密度：+@，名气：+$".Replace("@", (AddRelationMingqi[0] * 3).ToString()).Replace("$", (AddRelationMingqi[1] * 3).ToString()) });//提示信息
 
             MainLoad.isSaveData = true;

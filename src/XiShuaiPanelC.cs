@@ -42,7 +42,7 @@ public class XiShuaiPanelC : MonoBehaviour
                 transform.Find("Conis").Find("Num").GetComponent<Text>().text = FormulaData.ShowNumDanwei(transform.parent.GetComponent<XiShuaiPanel>().ConisNum_XiaZhu * 2);
                 transform.Find("SureBT").Find("Text").GetComponent<Text>().text = "获取";
                 transform.Find("DoubleBT").Find("Text").GetComponent<Text>().text = "3倍";
-                // Only the cricket-0 win path sets isNoClose. It is cleared in SureBT.
+                // A win sets isNoClose. It is cleared in SureBT or when the ad pays.
                 MainLoad.isNoClose = true;
             }
             else
@@ -65,6 +65,7 @@ public class XiShuaiPanelC : MonoBehaviour
                 transform.Find("Conis").Find("Num").GetComponent<Text>().text = FormulaData.ShowNumDanwei(transform.parent.GetComponent<XiShuaiPanel>().ConisNum_XiaZhu * 2);
                 transform.Find("SureBT").Find("Text").GetComponent<Text>().text = "获取";
                 transform.Find("DoubleBT").Find("Text").GetComponent<Text>().text = "3倍";
+                MainLoad.isNoClose = true;
             }
             else
             {
@@ -88,6 +89,7 @@ public class XiShuaiPanelC : MonoBehaviour
         if (MainLoad.isCloseAD == true && MainLoad.isFinshAD == true && MainLoad.ADGet_ID == 6)
         {
             MainLoad.isFinshAD = false;
+            MainLoad.isNoClose = false;
             if (transform.parent.GetComponent<XiShuaiPanel>().XiShuaiID_Select == transform.parent.GetComponent<XiShuaiPanel>().XiShuaiID_ShengLi)
             {
                 // 6× stake is three times the normal 2× win. A losing pick instead gets the stake
