@@ -116,8 +116,9 @@ public class XiShuaiPanelB : MonoBehaviour
                     dirction = -dirction;
                     battleTime_now++;
                 }
-                else
+                else if (battleTime_now == battleTimeAll)
                 {
+                    battleTime_now++;
                     // Cricket 0 wins if it ends right of the centre. Both crickets move together,
                     // so its x alone decides the result.
                     if (transform.Find("AllXiShuai").Find("0").localPosition.x > 0)
@@ -132,8 +133,8 @@ public class XiShuaiPanelB : MonoBehaviour
                         // Setting the save flag here commits the used play and the taken stake
                         // before the result screen opens.
                         MainLoad.isSaveData = true;
-                        // EndBattle runs after one second. Moving the crickets has already
-                        // stopped, so this branch does not run again each frame.
+                        // EndBattle runs after one second. battleTime_now is now past
+                        // battleTimeAll, so this branch does not run again each frame.
                         Invoke("EndBattle", 1f);
                     }
                     else

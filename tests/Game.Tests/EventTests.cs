@@ -183,6 +183,11 @@ public class EventTests
         Engine.Step();
         Assert.Equal(won ? 3700 : 1200, Game.Coins());
         Assert.False(MainLoad.isOpenXishuaiPanel);
+        Engine.Step();
+        Game.Click(top, "DouXishuaiBT");     // straight back in: the bet screen, not the old result
+        Engine.Step(60);
+        Assert.True(a.gameObject.activeSelf);
+        Assert.False(c.gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
 
