@@ -129,6 +129,7 @@ public class BuyPanel_Ship : MonoBehaviour
     void OnEnableShow()
     {
         DataShow();
+        ShipPointShow();
         CanSelectShow();
         SelectedShow();
     }

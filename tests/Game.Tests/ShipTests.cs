@@ -1,0 +1,168 @@
+// Jobs 16 and 17: the shipyard (ShopShipPanel, PanelA-D, PerShipIcon, SureMakeShipPanel,
+// PerShipScene) and sea trade (PanelE, SelectPoint, PerPointShip, BuyPanel_Ship, SellPanel_Ship,
+// GetCoinsPanel_Ship, GetGoodsPanel_Ship, PerGoodsCanClick, AllShipScene), opened by PanelUI's flag
+// and counted down by MainUpdate's day.
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class ShipTests
+{
+    // The shipyard as the scene holds it under PanelUI, bought (level 1), with the given number of
+    // finished grain-and-tea ships in its berths, opened by its flag.
+    private static ShopShipPanel OpenShipyard(int coins, int ships = 0)
+    {
+        Game.Start();
+        MainLoad.GuidOrder = 100;
+        MainLoad.ShopData_Ship_now[1] = "1";
+        FormulaData.AddOrRemoveCoins(coins, "A");
+        for (int i = 0; i < ships; i++)
+            MainLoad.ShipHave_now.Add(new List<string> { "0", "1", "0", "0", "0", "null", "null", "null", "null", "null", "null", "null", "null" });
+        ((GameObject)Resources.Load("PerPointShip")).AddComponent<PerPointShip>();   // the row prefab's script
+        var ui = Game.Make<PanelUI>();
+        var go = ui.transform.Find("ShopShipPanel").gameObject;
+        go.SetActive(false);
+        var panel = go.AddComponent<ShopShipPanel>();
+        Game.At(panel, "PanelA").gameObject.AddComponent<ShopShipPanelA>();
+        Game.At(panel, "PanelB").gameObject.AddComponent<ShopShipPanelB>();
+        Game.At(panel, "PanelC").gameObject.AddComponent<ShopShipPanelC>();
+        Game.At(panel, "PanelC/GetCoinsPanel").gameObject.AddComponent<GetCoinsPanel_Ship>();
+        Game.At(panel, "PanelC/GetGoodsPanel").gameObject.AddComponent<GetGoodsPanel_Ship>();
+        Game.At(panel, "PanelD").gameObject.AddComponent<SureMakeShipPanel>();
+        Game.At(panel, "PanelE").gameObject.AddComponent<ShopShipPanelE>();
+        Game.At(panel, "PanelE/SelectPoint").gameObject.AddComponent<SelectPoint>();
+        Game.At(panel, "PanelE/BuyPanel").gameObject.AddComponent<BuyPanel_Ship>();
+        Game.At(panel, "PanelE/SellPanel").gameObject.AddComponent<SellPanel_Ship>();
+        MainLoad.isOpenShopShipPanel = true;
+        Engine.Step(2);
+        return panel;
+    }
+
+    // The n-th card of a scroll list (cards are named by their index).
+    private static PerShipIcon Card(ShopShipPanel panel, string list, int n) =>
+        Game.At(panel, list + "/AllShip/Viewport/Content/" + n).GetComponent<PerShipIcon>();
+
+    // Ends n days at once: MainUpdate rolls a day each frame; one more frame lets the rows redraw.
+    private static void Days(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            MainLoad.PerData[12] = MainLoad.DayCD.ToString();
+            Engine.Step();
+        }
+        Engine.Step();
+    }
+
+    // Holds a goods row down for the given frames (it acts on the first and every sixth), then lets go.
+    private static void Press(Component panel, string list, string goods, int frames = 1)
+    {
+        var row = Game.At(panel, list + "/Viewport/Content/" + goods).GetComponent<PerGoodsCanClick>();
+        row.OnPointerDown(null);
+        Engine.Step(frames);
+        row.OnPointerUp(null);
+    }
+
+    private static string LastTip() => MainLoad.TipShow[MainLoad.TipShow.Count - 1][1];
+
+    [Fact]
+    public void BuildingAShipPaysForItAndMainUpdateFinishesItDayByDay()
+    {
+        var panel = OpenShipyard(2000000);
+        Game.Make<MainUpdate>();
+        Assert.Equal("等级：1", Game.Text(panel, "PanelA/Lv"));
+        Assert.Equal("船只容量：1", Game.Text(panel, "PanelA/ShipNum"));
+        Game.Click(panel, "PanelA/MakeBT");
+        Assert.True(Game.At(panel, "PanelB").gameObject.activeSelf);
+        Engine.Step(2);
+        Assert.Equal("-运粮茶船-", Game.Text(Card(panel, "PanelB", 0), "Name"));
+        Assert.True(Game.At(Card(panel, "PanelB", 0), "MakeBT").gameObject.activeSelf);
+        Assert.Equal("船坞2级解锁", Game.Text(Card(panel, "PanelB", 1), "State/Text"));
+        Assert.False(Game.At(Card(panel, "PanelB", 1), "MakeBT").gameObject.activeSelf);
+
+        Game.Click(Card(panel, "PanelB", 0), "MakeBT");
+        Assert.True(Game.At(panel, "PanelD").gameObject.activeSelf);
+        Assert.Equal("预计建造时间：20天", Game.Text(panel, "PanelD/BulidTime"));
+        Engine.Step();
+        Game.Click(panel, "PanelD/SureBT");
+        Assert.Equal(500000, Game.Coins());
+        Assert.Single(MainLoad.ShipHave_now);
+        Assert.Equal("开始建造，经验值+5", LastTip());
+        Engine.Step(2);
+        Assert.Equal("建造中...\n(预计20天后完成)", Game.Text(Card(panel, "PanelA", 0), "State/Text"));
+        Days(19);
+        Assert.Equal("建造中...\n(预计1天后完成)", Game.Text(Card(panel, "PanelA", 0), "State/Text"));
+        Days(1);
+        Assert.Equal("Lv 1", Game.Text(Card(panel, "PanelA", 0), "Lv"));
+        Assert.True(Game.At(Card(panel, "PanelA", 0), "LookBT").gameObject.activeSelf);
+
+        Game.Click(panel, "PanelA/MakeBT");   // one berth at level 1
+        Assert.Equal("船坞已达最大停泊数量，请升级船坞！", LastTip());
+        Assert.False(Game.At(panel, "PanelB").gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AVoyageBuysGoodsAbroadBringsThemHomeThenSellsThemForCoins()
+    {
+        var panel = OpenShipyard(100000, 1);
+        var harbour = Game.Make<AllShipScene>();
+        Game.Make<MainUpdate>();
+        Engine.Step();
+        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Engine.Step();
+        Assert.Equal("载量：1500", Game.Text(panel, "PanelC/CangNum"));
+        Game.Click(panel, "PanelC/BuyBT");
+        Engine.Step(2);
+        var rows = Game.At(panel, "PanelE/SelectPoint/AllPoint/Viewport/Content");
+        Assert.Equal(5, rows.childCount);
+        Assert.Equal("苏州(航程50里)", Game.Text(rows.GetChild(1), "Name"));
+        MainLoad.ShipPointData_now[1][0] = 80;    // 粮市 at 苏州: 80%
+        MainLoad.ShipPointData_now[1][3] = 120;   // 茶市 at 苏州: 120%
+        Game.Click(rows.GetChild(1), "GoBT");
+        var buy = Game.At(panel, "PanelE/BuyPanel");
+        Assert.True(buy.gameObject.activeSelf);
+        Assert.Equal("目的地：苏州（航程10天）", Game.Text(buy, "ShipPoint"));
+        Assert.Equal("茶市价格：↑20%", Game.Text(buy, "PriceB"));
+        Engine.Step();
+        Press(buy, "CanSelect", "0", 7);    // held: twice
+        Press(buy, "CanSelect", "12");
+        Assert.Equal("已选择商品(150/1500)", Game.Text(buy, "TipB"));
+        Assert.Equal("12400", Game.Text(buy, "Conis/Num"));
+        Game.Click(buy, "GoBT");
+        Assert.Equal(100000 - 12400, Game.Coins());
+        Assert.Equal(new List<string> { "0", "1", "0", "10", "0", "0|100", "12|50", "null" }, MainLoad.ShipHave_now[0].GetRange(0, 8));
+        Engine.Step();
+        Assert.Equal(1, harbour.transform.childCount);   // sails out
+        Days(9);
+        Assert.Equal("航行中...\n(预计1天后返回)", Game.Text(Card(panel, "PanelA", 0), "State/Text"));
+        Days(1);
+        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Engine.Step();
+        Assert.True(Game.At(panel, "PanelC/GetGoodsPanel").gameObject.activeSelf);
+        Game.Click(panel, "PanelC/GetGoodsPanel/GetBT");
+        Assert.Equal(new List<List<string>> { new List<string> { "0", "100" }, new List<string> { "12", "50" } }, MainLoad.PropHave);
+        Assert.True(Game.At(panel, "PanelC/SellBT").gameObject.activeSelf);
+
+        Game.Click(panel, "PanelC/SellBT");
+        Engine.Step();
+        MainLoad.ShipPointData_now[3][0] = 90;
+        MainLoad.ShipPointData_now[3][3] = 150;
+        Game.Click(rows.GetChild(3), "GoBT");
+        var sell = Game.At(panel, "PanelE/SellPanel");
+        Engine.Step();
+        Press(sell, "CanSelect", "0", 7);
+        Press(sell, "CanSelect", "12");
+        Assert.Equal("已选择商品(150/1500)", Game.Text(sell, "TipB"));
+        Game.Click(sell, "GoBT");
+        Assert.Empty(MainLoad.PropHave);
+        Assert.Equal("15300", MainLoad.ShipHave_now[0][4]);
+        Days(20);
+        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Engine.Step();
+        Assert.Equal("15300", Game.Text(panel, "PanelC/GetCoinsPanel/Conis/Num"));
+        Game.Click(panel, "PanelC/GetCoinsPanel/GetBT");
+        Assert.Equal(100000 - 12400 + 15300, Game.Coins());
+        Assert.Equal("0", MainLoad.ShipHave_now[0][4]);
+        Assert.Empty(Engine.Errors);
+    }
+}
