@@ -165,4 +165,160 @@ public class ShipTests
         Assert.Equal("0", MainLoad.ShipHave_now[0][4]);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void ShipyardLevelIsCappedByTheCharacterAndCapsTheShipsLevel()
+    {
+        var panel = OpenShipyard(300000, 1);
+        Engine.Step();
+        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Engine.Step();
+        Game.Click(panel, "PanelC/UpLvBT");
+        Assert.Equal("请升级船坞！", LastTip());
+        Game.Click(panel, "PanelC/ExitBT");
+
+        Game.Click(panel, "PanelA/UpLvBT");   // character level 1
+        Assert.Equal("店铺等级无法超过角色等级！", LastTip());
+        MainLoad.PerData[2] = "2";
+        Game.Click(panel, "PanelA/UpLvBT");   // no memory fragments
+        Assert.Equal("记忆碎片不足！", LastTip());
+        Assert.Equal("1", MainLoad.ShopData_Ship_now[1]);
+        Assert.Equal(300000, Game.Coins());
+        MainLoad.PerData[1] = "16";
+        Game.Click(panel, "PanelA/UpLvBT");
+        Assert.Equal("2", MainLoad.ShopData_Ship_now[1]);
+        Assert.Equal(300000 - 8500, Game.Coins());
+        Assert.Equal("0", MainLoad.PerData[1]);
+        Assert.Equal("船只容量：2", Game.Text(panel, "PanelA/ShipNum"));
+
+        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Game.Click(panel, "PanelC/UpLvBT");
+        Assert.Equal("2", MainLoad.ShipHave_now[0][1]);
+        Assert.Equal(300000 - 8500 - 200000, Game.Coins());
+        Assert.Equal("载量：2000", Game.Text(panel, "PanelC/CangNum"));
+        Assert.Equal("速度：6", Game.Text(panel, "PanelC/Speed"));
+        Game.Click(panel, "PanelC/UpLvBT");
+        Assert.Equal("请升级船坞！", LastTip());
+        Assert.Equal("2", MainLoad.ShipHave_now[0][1]);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void StaffAndAManagerWonByAnAdSpeedUpBuilding()
+    {
+        var panel = OpenShipyard(3000);
+        Game.Make<MainUpdate>();   // loads the first ad
+        Engine.Step(2);
+        Assert.Equal("建造速度：5", Game.Text(panel, "PanelA/MakeSpeed"));
+        Game.Click(panel, "PanelA/AddManBT");   // a hand costs 4000
+        Assert.Equal("银钱不足", LastTip());
+        Assert.Equal("1", MainLoad.ShopData_Ship_now[2]);
+        FormulaData.AddOrRemoveCoins(1000, "A");
+        Game.Click(panel, "PanelA/AddManBT");
+        Assert.Equal("2", MainLoad.ShopData_Ship_now[2]);
+        Assert.Equal(0, Game.Coins());
+        Assert.Equal("建造速度：6", Game.Text(panel, "PanelA/MakeSpeed"));
+        Assert.True(Game.At(panel, "PanelA/ManMaxTip").gameObject.activeSelf);   // level 1 takes 2 hands
+
+        // The manager joins at a 50% roll per ad watched; a failed roll changes nothing.
+        for (int i = 0; i < 40 && MainLoad.ShopData_Ship_now[0] != "1"; i++)
+        {
+            Game.Click(panel, "PanelA/Manager/AddBT");
+            Engine.Step();
+            Assert.Equal(MainLoad.ShopData_Ship_now[0] == "1" ? "招募掌柜成功！" : "招募掌柜失败！", LastTip());
+            Engine.Step();   // the next ad loads
+        }
+        Assert.Equal("1", MainLoad.ShopData_Ship_now[0]);
+        Assert.Equal("建造速度：9", Game.Text(panel, "PanelA/MakeSpeed"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    // Opens the buy (BuyBT) or sell (SellBT) panel of the first ship for the given destination.
+    private static Transform Voyage(ShopShipPanel panel, string button, int point)
+    {
+        Engine.Step();
+        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Engine.Step();
+        Game.Click(panel, "PanelC/" + button);
+        Engine.Step(2);
+        Game.Click(Game.At(panel, "PanelE/SelectPoint/AllPoint/Viewport/Content").GetChild(point), "GoBT");
+        Engine.Step();
+        return Game.At(panel, button == "BuyBT" ? "PanelE/BuyPanel" : "PanelE/SellPanel");
+    }
+
+    [Fact]
+    public void BuyingStopsAtTheHoldAndNeedsGoodsAndCoins()
+    {
+        var panel = OpenShipyard(1000, 1);
+        var buy = Voyage(panel, "BuyBT", 0);
+        Assert.Equal("目的地：洛阳（航程4天）", Game.Text(buy, "ShipPoint"));
+        Assert.True(MainLoad.isGamePause);
+        Game.Click(buy, "GoBT");
+        Assert.Equal("未选择任何要采购的商品！", LastTip());
+        Press(buy, "CanSelect", "3", 6 * 30 + 1);   // 31 steps of 50 into a hold of 1500
+        Assert.Equal("已达目前最大载量！", LastTip());
+        Assert.Equal("已选择商品(1500/1500)", Game.Text(buy, "TipB"));
+        Press(buy, "Selected", "3");
+        Assert.Equal("已选择商品(1450/1500)", Game.Text(buy, "TipB"));
+        Game.Click(buy, "GoBT");
+        Assert.Equal("银钱不足！", LastTip());
+        Assert.Equal(1000, Game.Coins());
+        Assert.Equal("0", MainLoad.ShipHave_now[0][3]);
+        Assert.Equal("null", MainLoad.ShipHave_now[0][5]);
+        Game.Click(buy, "ExitBT");
+        Assert.True(Game.At(panel, "PanelE/SelectPoint").gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void SellingOffersTheShipsGoodsOnlyAndFillsTheHoldExactly()
+    {
+        var panel = OpenShipyard(0, 1);
+        MainLoad.PropHave.Add(new List<string> { "1", "30" });
+        MainLoad.PropHave.Add(new List<string> { "13", "2000" });
+        MainLoad.PropHave.Add(new List<string> { "5", "100" });   // fish: not this ship's trade
+        var sell = Voyage(panel, "SellBT", 4);
+        Assert.Equal(2, Game.At(sell, "CanSelect/Viewport/Content").childCount);
+        Game.Click(sell, "GoBT");
+        Assert.Equal("未选择任何要出售的商品！", LastTip());
+        Press(sell, "CanSelect", "1");   // fewer than a step: all 30
+        Engine.Step();
+        Press(sell, "CanSelect", "13", 6 * 30 + 1);
+        Assert.Equal("已达目前最大载量！", LastTip());
+        Assert.Equal("已选择商品(1500/1500)", Game.Text(sell, "TipB"));
+        Game.Click(sell, "GoBT");
+        Assert.Equal(new List<List<string>> { new List<string> { "13", "530" }, new List<string> { "5", "100" } }, MainLoad.PropHave);
+        Assert.Equal("30", MainLoad.ShipHave_now[0][3]);   // 150 li at speed 5
+        Assert.False(MainLoad.isGamePause);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ShipsSailOutLeftAndComeHomeRightByTheDaysEnd()
+    {
+        Game.Start();
+        MainLoad.ShipHave_now.Add(new List<string> { "0", "1", "0", "2", "0", "0|50", "null", "null", "null", "null", "null", "null", "null" });
+        MainLoad.ShipHave_now.Add(new List<string> { "1", "1", "0", "0", "0", "null", "null", "null", "null", "null", "null", "null", "null" });
+        var harbour = Game.Make<AllShipScene>();
+        Game.Make<MainUpdate>();
+        MainLoad.ShipID_Go = 1;
+        Engine.Step(2);
+        var leaving = harbour.transform.GetChild(0);
+        Assert.Equal(-1, leaving.localScale.x);
+        Engine.Step(3980);
+        Assert.Equal(1, harbour.transform.childCount);
+        Engine.Step(20);
+        Assert.Equal(0, harbour.transform.childCount);   // gone past x = -20
+
+        Days(1);   // one day left: the ship comes home during this day
+        var back = harbour.transform.GetChild(0);
+        Assert.Equal(1, back.localScale.x);
+        Assert.True(back.localPosition.x < -35);
+        Engine.Step(MainLoad.DayCD - 100);
+        Assert.Equal(1, harbour.transform.childCount);
+        Engine.Step(102);   // x reaches 0 a frame after the day rolls
+        Assert.Equal(0, harbour.transform.childCount);
+        Assert.Equal("0", MainLoad.ShipHave_now[0][3]);
+        Assert.Empty(Engine.Errors);
+    }
 }
