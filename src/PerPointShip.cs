@@ -25,6 +25,8 @@ public class PerPointShip : MonoBehaviour {
 
 	private void Update()
 	{
+		initData ();
+
 		UpdateData ();
 
 		UpdateShow ();

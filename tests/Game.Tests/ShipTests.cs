@@ -8,16 +8,16 @@ using Xunit;
 
 public class ShipTests
 {
-    // The shipyard as the scene holds it under PanelUI, bought (level 1), with the given number of
-    // finished grain-and-tea ships in its berths, opened by its flag.
-    private static ShopShipPanel OpenShipyard(int coins, int ships = 0)
+    // The shipyard as the scene holds it under PanelUI, bought (level 1), with finished level-1
+    // ships of the given kinds in its berths, opened by its flag.
+    private static ShopShipPanel OpenShipyard(int coins, params string[] ships)
     {
         Game.Start();
         MainLoad.GuidOrder = 100;
         MainLoad.ShopData_Ship_now[1] = "1";
         FormulaData.AddOrRemoveCoins(coins, "A");
-        for (int i = 0; i < ships; i++)
-            MainLoad.ShipHave_now.Add(new List<string> { "0", "1", "0", "0", "0", "null", "null", "null", "null", "null", "null", "null", "null" });
+        foreach (string kind in ships)
+            MainLoad.ShipHave_now.Add(new List<string> { kind, "1", "0", "0", "0", "null", "null", "null", "null", "null", "null", "null", "null" });
         ((GameObject)Resources.Load("PerPointShip")).AddComponent<PerPointShip>();   // the row prefab's script
         var ui = Game.Make<PanelUI>();
         var go = ui.transform.Find("ShopShipPanel").gameObject;
@@ -104,7 +104,7 @@ public class ShipTests
     [Fact]
     public void AVoyageBuysGoodsAbroadBringsThemHomeThenSellsThemForCoins()
     {
-        var panel = OpenShipyard(100000, 1);
+        var panel = OpenShipyard(100000, "0");
         var harbour = Game.Make<AllShipScene>();
         Game.Make<MainUpdate>();
         Engine.Step();
@@ -169,7 +169,7 @@ public class ShipTests
     [Fact]
     public void ShipyardLevelIsCappedByTheCharacterAndCapsTheShipsLevel()
     {
-        var panel = OpenShipyard(300000, 1);
+        var panel = OpenShipyard(300000, "0");
         Engine.Step();
         Game.Click(Card(panel, "PanelA", 0), "LookBT");
         Engine.Step();
@@ -233,11 +233,11 @@ public class ShipTests
         Assert.Empty(Engine.Errors);
     }
 
-    // Opens the buy (BuyBT) or sell (SellBT) panel of the first ship for the given destination.
-    private static Transform Voyage(ShopShipPanel panel, string button, int point)
+    // Opens the buy (BuyBT) or sell (SellBT) panel of a ship for the given destination.
+    private static Transform Voyage(ShopShipPanel panel, string button, int point, int ship = 0)
     {
         Engine.Step();
-        Game.Click(Card(panel, "PanelA", 0), "LookBT");
+        Game.Click(Card(panel, "PanelA", ship), "LookBT");
         Engine.Step();
         Game.Click(panel, "PanelC/" + button);
         Engine.Step(2);
@@ -249,7 +249,7 @@ public class ShipTests
     [Fact]
     public void BuyingStopsAtTheHoldAndNeedsGoodsAndCoins()
     {
-        var panel = OpenShipyard(1000, 1);
+        var panel = OpenShipyard(1000, "0");
         var buy = Voyage(panel, "BuyBT", 0);
         Assert.Equal("目的地：洛阳（航程4天）", Game.Text(buy, "ShipPoint"));
         Assert.True(MainLoad.isGamePause);
@@ -273,7 +273,7 @@ public class ShipTests
     [Fact]
     public void SellingOffersTheShipsGoodsOnlyAndFillsTheHoldExactly()
     {
-        var panel = OpenShipyard(0, 1);
+        var panel = OpenShipyard(0, "0");
         MainLoad.PropHave.Add(new List<string> { "1", "30" });
         MainLoad.PropHave.Add(new List<string> { "13", "2000" });
         MainLoad.PropHave.Add(new List<string> { "5", "100" });   // fish: not this ship's trade
@@ -319,6 +319,25 @@ public class ShipTests
         Engine.Step(102);   // x reaches 0 a frame after the day rolls
         Assert.Equal(0, harbour.transform.childCount);
         Assert.Equal("0", MainLoad.ShipHave_now[0][3]);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheDestinationListShowsTheGoodsOfTheShipOpened()
+    {
+        var panel = OpenShipyard(0, "0", "1");   // grain and tea; fish and meat
+        var buy = Voyage(panel, "BuyBT", 2);
+        Assert.StartsWith("粮市价格：", Game.Text(buy, "PriceA"));
+        Game.Click(buy, "ExitBT");
+        Game.Click(panel, "PanelE/SelectPoint/ExitBT");
+        Game.Click(panel, "PanelC/ExitBT");
+        buy = Voyage(panel, "BuyBT", 2, 1);
+        Assert.StartsWith("鱼市价格：", Game.Text(buy, "PriceA"));
+        Game.Click(buy, "ExitBT");
+        Engine.Step();
+        var row = Game.At(panel, "PanelE/SelectPoint/AllPoint/Viewport/Content").GetChild(2);
+        Assert.StartsWith("鱼市价格：", Game.Text(row, "PriceA"));
+        Assert.StartsWith("肉市价格：", Game.Text(row, "PriceB"));
         Assert.Empty(Engine.Errors);
     }
 }
