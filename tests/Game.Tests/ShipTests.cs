@@ -167,7 +167,7 @@ public class ShipTests
     }
 
     [Fact]
-    public void ShipyardLevelIsCappedByTheCharacterAndCapsTheShipsLevel()
+    public void ShipyardLevelIsCappedByTheCharacterAndGatesBerthsShipsAndShipLevels()
     {
         var panel = OpenShipyard(300000, "0");
         Engine.Step();
@@ -200,6 +200,14 @@ public class ShipTests
         Game.Click(panel, "PanelC/UpLvBT");
         Assert.Equal("请升级船坞！", LastTip());
         Assert.Equal("2", MainLoad.ShipHave_now[0][1]);
+
+        Game.Click(panel, "PanelC/ExitBT");
+        Game.Click(panel, "PanelA/MakeBT");   // a second berth now
+        Engine.Step(2);
+        Game.Click(Card(panel, "PanelB", 1), "MakeBT");   // unlocked at level 2, but 2000000 coins
+        Assert.Equal("银钱不足！", LastTip());
+        Assert.False(Game.At(panel, "PanelD").gameObject.activeSelf);
+        Assert.Single(MainLoad.ShipHave_now);
         Assert.Empty(Engine.Errors);
     }
 
