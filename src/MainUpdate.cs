@@ -332,7 +332,7 @@ public class MainUpdate : MonoBehaviour
                             for (int j = 0; j < MainLoad.ShopGetCoinsTip.Count; j++)
                             {
                                 if(MainLoad.ShopGetCoinsTip[j][0]=="3" && MainLoad.ShopGetCoinsTip[j][1]=="0"){
-                                    MainLoad.ShopGetCoinsTip[j][2] = (int.Parse(MainLoad.ShopGetCoinsTip[j][2]) + FormulaData.RoomCost_Price(int.Parse(MainLoad.ShopData_Hotel_Now[i].Split('|')[0]), int.Parse(MainLoad.ShopData_Hotel_Now[i].Split('|')[1]))[1] * FormulaData.ShopData_Get(3, 0)[0]).ToString();
+                                    MainLoad.ShopGetCoinsTip[j][2] = (int.Parse(MainLoad.ShopGetCoinsTip[j][2]) + Mathf.FloorToInt(FormulaData.RoomCost_Price(int.Parse(MainLoad.ShopData_Hotel_Now[i].Split('|')[0]), int.Parse(MainLoad.ShopData_Hotel_Now[i].Split('|')[1]))[1] * FormulaData.ShopData_Get(3, 0)[0] * ((100 + FormulaData.ShopData_Get(3, 0)[1]) / 100f))).ToString();
                                     break;
                                 }
                             }

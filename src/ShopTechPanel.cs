@@ -197,9 +197,8 @@ public class ShopTechPanel : MonoBehaviour
         {
             // Cleared first so the reward is rolled only once per ad.
             MainLoad.isFinshAD = false;
-            // Success chance in percent comes from column 8 of AllShopData_Sell, not the tech
-            // table.
-            if (TrueRandom.GetRanom(100) < int.Parse(MainLoad.AllShopData_Sell[MainLoad.Shop_Class_ID_Click[1]][8]))
+            // Success chance in percent comes from column 8 of the workshop's own table.
+            if (TrueRandom.GetRanom(100) < int.Parse(MainLoad.AllShopData_Tech[MainLoad.Shop_Class_ID_Click[1]][8]))
             {
                 MainLoad.ShopData_Tech_now[MainLoad.Shop_Class_ID_Click[1]][0] = "1";
                 ManagerShow();

@@ -271,4 +271,118 @@ public class ShopTests
         Assert.DoesNotContain(lent, MainLoad.CoinsBill_now);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void PawnshopTakesAPledgeGenuineIntoGoodsOrFakeForExperience()
+    {
+        var dang = Scene<ShopDangPanel>(0, out var ui);
+        ((GameObject)Resources.Load("PerDang")).AddComponent<PerDang>();
+        Game.Make<MainUpdate>();
+        var button = ShopButton(5, 0);
+        MainLoad.ShopData_Dang_now[1] = "1";
+        Engine.Step(13);   // the countdown of 60 runs out at 5 a frame
+        Assert.Single(MainLoad.Dang_now);
+        MainLoad.ShopData_Dang_now[3] = "0";   // the next 72000 / 5 frames pass
+        Engine.Step();
+        Assert.Equal(2, MainLoad.Dang_now.Count);
+        foreach (var offer in MainLoad.Dang_now)
+        {
+            Assert.Contains(RandName.XingName, x => offer[0].StartsWith(x));
+            Assert.Contains(int.Parse(offer[1]), MainLoad.DangPropID);
+        }
+        Game.Click(button, "OpenBT");
+        Engine.Step(3);
+        var rows = Game.At(dang, "AllDang/Viewport/Content");
+        Assert.Equal(2, rows.childCount);
+        Assert.Empty(Engine.Errors);
+        Game.Click(rows.GetChild(1), "NoBT");
+        Engine.Step(2);
+        Assert.Single(MainLoad.Dang_now);
+        Assert.Single(Engine.Errors);   // the old row "1" reads its removed offer once (left as is)
+        Engine.Errors.Clear();
+
+        var row = rows.GetChild(0);
+        var pledge = MainLoad.Dang_now[0];
+        Assert.Equal(pledge[0] + "要当一件“" + MainLoad.AllGoods[int.Parse(pledge[1])][0] + "”", Game.Text(row, "Info"));
+        Game.Click(row, "YesBT");
+        Assert.Equal("银钱不足！", LastTip());
+        Assert.Single(MainLoad.Dang_now);
+        int price = int.Parse(MainLoad.AllGoods[int.Parse(pledge[1])][1]) * int.Parse(pledge[2]) / 100;
+        FormulaData.AddOrRemoveCoins(50000, "A");
+        string exp = MainLoad.PerData[3];
+        Game.Click(row, "YesBT");
+        Assert.InRange(50000 - Game.Coins(), price - 1, price);   // floor of a float product
+        Assert.Empty(MainLoad.Dang_now);
+        if (LastTip() == "此物为赝品，经验值+10")
+        {
+            Assert.Empty(MainLoad.PropHave);
+            Assert.Equal(int.Parse(exp) + 10, int.Parse(MainLoad.PerData[3]));
+        }
+        else
+        {
+            Assert.Equal(pledge[1] + "|1", LastTip());
+            Assert.Equal(new[] { pledge[1], "1" }, MainLoad.PropHave[0]);
+            Assert.Equal(int.Parse(exp) + 5, int.Parse(MainLoad.PerData[3]));
+        }
+    }
+
+    [Fact]
+    public void InnRoomsRiseToTheInnLevelAndPayWithItsIncomeBonus()
+    {
+        var hotel = Scene<ShopHotelPanel>(5000, out var ui);
+        for (int i = 1; i <= 8; i++) ((GameObject)Resources.Load("AllRoom/" + i)).AddComponent<PerRoom>();
+        Game.Make<MainUpdate>();
+        var button = ShopButton(3, 0);
+        MainLoad.ShopData_Hotel_Now[1] = "1";
+        MainLoad.PerData[2] = "2";
+        MainLoad.PerData[1] = "10";
+        Engine.Step();
+        Game.Click(button, "OpenBT");
+        Engine.Step(3);
+        var rows = Game.At(hotel, "AllRoom/Viewport/Content");
+        Assert.Equal(8, rows.childCount);
+        Transform one = rows.Find("1"), two = rows.Find("2");
+        Assert.True(Game.At(two, "UnLockTip").gameObject.activeSelf);
+
+        Game.Click(one, "UpLvBT");
+        Assert.Equal("请升级客栈等级！", LastTip());
+        Assert.Equal("1|1", MainLoad.ShopData_Hotel_Now[4]);
+        Game.Click(hotel, "UpLvBT");
+        Assert.Equal("等级：2", Game.Text(hotel, "Lv"));
+        Assert.Equal("收入加成：6%", Game.Text(hotel, "SellPrice"));
+        Engine.Step();
+        Assert.True(Game.At(two, "UpLvBT").gameObject.activeSelf);
+        Game.Click(one, "UpLvBT");
+        Game.Click(two, "UpLvBT");
+        Assert.Equal(new[] { "1|2", "2|2" }, MainLoad.ShopData_Hotel_Now.GetRange(4, 2));
+        Assert.Equal(5000 - 1200 - 500 - 1000, Game.Coins());
+        Assert.Equal("Lv2", Game.Text(two, "Lv"));
+
+        Engine.Step(1800);
+        // rooms (20 + 2 x 2) and (30 + 2 x 2), x staff 1 + 2, x (100 + 6) / 100, each floored
+        Assert.Equal("184", MainLoad.ShopGetCoinsTip[14][2]);
+        Engine.Step();
+        Game.Click(button, "ShopGetCoinsTip");
+        Assert.Equal(2300 + 184, Game.Coins());
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void WorkshopRecruitRollsAgainstTheWorkshopsOwnChance()
+    {
+        var tech = Scene<ShopTechPanel>(0, out var ui);
+        Game.Make<MainUpdate>();
+        var tavern = ShopButton(1, 1);
+        MainLoad.ShopData_Tech_now[1][1] = "1";
+        MainLoad.AllShopData_Tech[1][8] = "100";   // the workshop's chance: sure
+        MainLoad.AllShopData_Sell[1][8] = "0";     // the fish shop's: never
+        Engine.Step();
+        Game.Click(tavern, "OpenBT");
+        Engine.Step(2);
+        Game.Click(tech, "Manager/AddBT");
+        Engine.Step();
+        Assert.Equal("招募掌柜成功！", LastTip());
+        Assert.Equal("1", MainLoad.ShopData_Tech_now[1][0]);
+        Assert.False(Game.At(tech, "Manager/AddBT").gameObject.activeSelf);
+    }
 }
