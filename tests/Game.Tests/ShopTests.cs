@@ -4,7 +4,6 @@
 // buttons (PerShopShow), PanelUI's flags and MainUpdate's takings.
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class ShopTests
@@ -38,7 +37,7 @@ public class ShopTests
 
     private static string LastTip() => MainLoad.TipShow[MainLoad.TipShow.Count - 1][1];
 
-    // The frames of the day pass: MainUpdate rolls the day over on the next frame.
+    // The rest of the day's frames pass: MainUpdate rolls the day over on the next frame.
     private static void NextDay()
     {
         MainLoad.PerData[12] = MainLoad.DayCD.ToString();
@@ -54,6 +53,7 @@ public class ShopTests
         return n;
     }
 
+    // A goods row held down for one frame (it acts on the press frame) and let go.
     private static void Press(Transform row)
     {
         var click = row.GetComponent<PerGoodsCanClick>();
@@ -131,7 +131,7 @@ public class ShopTests
             Engine.Step(2);
         }
         Assert.Equal("1", MainLoad.ShopData_Sell_now[0][0]);
-        Assert.Contains(MainLoad.TipShow, t => t[1] == "招募掌柜成功！");
+        Assert.False(Game.At(sell, "Manager/AddBT").gameObject.activeSelf);
 
         var content = Game.At(sell, "CanSelect/Viewport/Content");
         Assert.Equal(2, content.childCount);
@@ -384,5 +384,53 @@ public class ShopTests
         Assert.Equal("招募掌柜成功！", LastTip());
         Assert.Equal("1", MainLoad.ShopData_Tech_now[1][0]);
         Assert.False(Game.At(tech, "Manager/AddBT").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AForecastOnAShopsGoodsScalesOnlyThatShopsSales()
+    {
+        Game.Start();
+        Game.Make<MainUpdate>();
+        MainLoad.KnowEffctForGoods = new List<int> { 0, 150, 10 };   // grain at 150%
+        foreach (int shop in new[] { 0, 1 })
+        {
+            MainLoad.ShopData_Sell_now[shop][1] = "1";
+            MainLoad.ShopData_Sell_now[shop][3] = "0";
+        }
+        MainLoad.ShopData_Sell_now[0][4] = "0|1";   // 粟米 20
+        MainLoad.ShopData_Sell_now[1][4] = "4|1";   // 咸鱼 60
+        Engine.Step();
+        Assert.Equal("36", MainLoad.ShopGetCoinsTip[0][2]);   // 20 x 120% x 150%
+        Assert.Equal("72", MainLoad.ShopGetCoinsTip[1][2]);   // 60 x 120%
+        Assert.Equal("null", MainLoad.ShopData_Sell_now[0][4]);
+        Assert.Equal("1200", MainLoad.ShopData_Sell_now[0][3]);
+    }
+
+    [Fact]
+    public void LentBillsEndByTheirRiskOffersWaitAndNewOffersStopAtTheCap()
+    {
+        Game.Start();
+        Game.Make<MainUpdate>();
+        Engine.Step();
+        MainLoad.CoinsBill_now.Add(new List<string> { "甲", "1", "1000", "20", "0", "1" });
+        MainLoad.CoinsBill_now.Add(new List<string> { "乙", "1", "1000", "20", "200", "2" });
+        MainLoad.CoinsBill_now.Add(new List<string> { "丙", "0", "1000", "20", "0", "1" });
+        NextDay();
+        Assert.Equal(new[] { "2", "1", "0" }, MainLoad.CoinsBill_now.ConvertAll(b => b[1]));
+        NextDay();
+        Assert.Equal(new[] { "2", "3", "0" }, MainLoad.CoinsBill_now.ConvertAll(b => b[1]));
+        Assert.Equal("1", MainLoad.CoinsBill_now[2][5]);
+
+        while (MainLoad.CoinsBill_now.Count < MainLoad.ConisBillNumMax) FormulaData.CreateConisBill();
+        while (MainLoad.Dang_now.Count < MainLoad.DangNumMax) FormulaData.CreateDangData();
+        MainLoad.ShopData_Coins_now[1] = "1";
+        MainLoad.ShopData_Coins_now[3] = "0";
+        MainLoad.ShopData_Dang_now[1] = "1";
+        MainLoad.ShopData_Dang_now[3] = "0";
+        Engine.Step();
+        Assert.Equal(10, MainLoad.CoinsBill_now.Count);
+        Assert.Equal(10, MainLoad.Dang_now.Count);
+        Assert.Equal("72000", MainLoad.ShopData_Coins_now[3]);
+        Assert.Equal("72000", MainLoad.ShopData_Dang_now[3]);
     }
 }
