@@ -138,6 +138,11 @@ public class ShopTests
         Press(content.Find("1"));
         Assert.Equal("1|1", MainLoad.ShopData_Sell_now[0][4]);
         Assert.Equal("4", MainLoad.PropHave[0][1]);
+        Engine.Step();
+        Press(Game.At(sell, "Selected/Viewport/Content").Find("1"));
+        Assert.Equal("null", MainLoad.ShopData_Sell_now[0][4]);
+        Assert.Equal("5", MainLoad.PropHave[0][1]);
+        Press(content.Find("1"));
         Game.Click(sell, "FillBT");
         Assert.Equal(new[] { "1|5", "3|3", "null", "null" }, MainLoad.ShopData_Sell_now[0].GetRange(4, 4));
         Assert.Equal(new[] { "4" }, MainLoad.PropHave.ConvertAll(p => p[0]));
