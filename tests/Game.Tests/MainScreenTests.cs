@@ -151,4 +151,175 @@ public class MainScreenTests
         Assert.False(Game.At(state, "StateTip").gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void TheForecastOfTheShopsGoodsScalesItsTakingsOnItsDayAndShowsItsEvent()
+    {
+        Game.Start();
+        MainLoad.ShopData_Sell_now[0] = new List<string> { "0", "1", "1", "0", "0|2", "1|1", "null", "null" };
+        MainLoad.KnowData_now = new List<List<string>> { new List<string> { "2", "150", "0", "20" } };
+        MainLoad.PerData[12] = MainLoad.DayCD.ToString();
+        var state = Game.Make<StateTipUI>();
+        Game.Make<MainUpdate>();
+        Engine.Step(2);
+        Assert.Equal(new List<int> { 0, 130, 20 }, MainLoad.KnowEffctForGoods);
+        // price +20% and forecast 130%: 2 * floor(31.2) + floor(62.4)
+        Assert.Equal("124", MainLoad.ShopGetCoinsTip[0][2]);
+        Assert.True(Game.At(state, "EventTip").gameObject.activeSelf);
+        Assert.Equal(MainLoad.AllKnowData[0][5], Game.Text(state, "EventTip/Text"));
+    }
+
+    [Fact]
+    public void PauseHoldsTheDayAndAMarketSpeedsTheShopsAndCountsItsDaysDown()
+    {
+        Game.Start();
+        MainLoad.ShopData_Sell_now[0] = new List<string> { "0", "1", "1", "100", "0|9", "null", "null", "null" };
+        MainLoad.PerData[4] = "2";
+        MainLoad.PerData[11] = "2";
+        MainLoad.PerData[12] = (MainLoad.DayCD - 10).ToString();
+        var offers = MainLoad.HaoMenTrade_now;
+        var state = Game.Make<StateTipUI>();
+        Game.Make<MainUpdate>();
+        MainLoad.isGamePause = true;
+        Engine.Step(20);
+        Assert.Equal((MainLoad.DayCD - 10).ToString(), MainLoad.PerData[12]);
+        Assert.Equal("100", MainLoad.ShopData_Sell_now[0][3]);
+        Assert.Equal("集市剩余2天", Game.Text(state, "StateTip/Text"));
+        MainLoad.isGamePause = false;
+        Engine.Step(10);
+        Assert.Equal("80", MainLoad.ShopData_Sell_now[0][3]);
+        Engine.Step(2);
+        Assert.Equal("3", MainLoad.PerData[4]);
+        Assert.Equal("1", MainLoad.PerData[11]);
+        Assert.Equal("集市剩余1天", Game.Text(state, "StateTip/Text"));
+        Assert.Same(offers, MainLoad.HaoMenTrade_now);
+    }
+
+    [Fact]
+    public void DailyLimitsComeBackOnceWhenTheCalendarDateChanges()
+    {
+        Game.Start();
+        MainLoad.PerData[8] = "3";
+        MainLoad.PerData[16] = "0";
+        MainLoad.PerData[5] = "4";
+        Game.Make<MainUpdate>();
+        Engine.Step();
+        Assert.Equal(new[] { "0", "20", "5" }, new[] { MainLoad.PerData[5], MainLoad.PerData[8], MainLoad.PerData[16] });
+        string today = DateTime.Now.Year.ToString() + DateTime.Now.Month + DateTime.Now.Day;
+        Assert.Equal(today, MainLoad.PerData[6]);
+        MainLoad.PerData[8] = "3";
+        Engine.Step(601);
+        Assert.Equal("3", MainLoad.PerData[8]);
+    }
+
+    [Fact]
+    public void OpenFlagsShowTheirPanelsAndBackClosesThemAllAndEndsThePause()
+    {
+        Game.Start();
+        MainLoad.GuidOrder = 100;
+        var panels = Game.Make<PanelUI>();
+        var cricket = Panel<XiShuaiPanel>(panels, "XishuaiPanel", typeof(XiShuaiPanelA), typeof(XiShuaiPanelB), typeof(XiShuaiPanelC));
+        var set = Panel<SetPanel>(panels, "SetPanel");
+        Engine.Step();
+        Assert.False(Game.At(panels, "Back").gameObject.activeSelf);
+        MainLoad.isOpenXishuaiPanel = true;
+        MainLoad.isOpenSetPanel = true;
+        MainLoad.isGamePause = true;
+        Engine.Step();
+        Assert.True(cricket.activeSelf && set.activeSelf);
+        Assert.True(Game.At(cricket.transform, "PanelA").gameObject.activeSelf);
+        Assert.False(Game.At(cricket.transform, "PanelB").gameObject.activeSelf);
+        Assert.True(Game.At(panels, "Back").gameObject.activeSelf);
+        Assert.True(MainLoad.isOpenUI && MainLoad.isGamePause);
+        Game.Click(panels, "Back");
+        Engine.Step();
+        Assert.False(cricket.activeSelf || set.activeSelf);
+        Assert.False(Game.At(panels, "Back").gameObject.activeSelf);
+        Assert.False(MainLoad.isOpenUI || MainLoad.isGamePause);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void BackIsHeldByIsNoCloseAndByTheGuideBeforeStep16()
+    {
+        Game.Start();
+        var panels = Game.Make<PanelUI>();
+        Engine.Step();
+        MainLoad.isOpenSetPanel = true;
+        MainLoad.GuidOrder = 15;
+        Game.Click(panels, "Back");
+        Assert.True(MainLoad.isOpenSetPanel);
+        MainLoad.GuidOrder = 100;
+        MainLoad.isNoClose = true;
+        Game.Click(panels, "Back");
+        Assert.True(MainLoad.isOpenSetPanel);
+        MainLoad.isNoClose = false;
+        Game.Click(panels, "Back");
+        Assert.False(MainLoad.isOpenSetPanel);
+    }
+
+    [Fact]
+    public void QueuedTipsShowOneEvery16FramesEachThroughItsOwnPrefab()
+    {
+        Game.Start();
+        Prefab("TipShow/TextTip").AddComponent<TextTip>();
+        Prefab("TipShow/CoinsTip").AddComponent<CoinsTip>();
+        Prefab("TipShow/MemoryTip").AddComponent<MemoryTip>();
+        Prefab("TipShow/PropTip").AddComponent<PropTip>();
+        Prefab("TipShow/UpLvTip").AddComponent<UpLvTip>();
+        Game.Make<AutoScaleUI>();
+        var panels = Game.Make<PanelUI>();
+        MainLoad.PerData[2] = "2";
+        foreach (var tip in new[] { "0|好", "1|坏", "2|500", "3|7", "4|3|15", "5|20", "6|2", "8|暴击" })
+            MainLoad.TipShow.Add(new List<string> { tip.Substring(0, 1), tip.Substring(2) });
+        var checks = new Action<Transform>[]
+        {
+            t => Assert.Equal("好", Game.Text(t, "Text")),
+            t => Assert.Equal(new Color(0.7f, 0, 0), Game.At(t, "Text").GetComponent<Text>().color),
+            t => Assert.Equal("500", Game.Text(t, "Num")),
+            t => Assert.Equal("7", Game.Text(t, "Num")),
+            t => Assert.Equal("15", Game.Text(t, "3(Clone)/Num")),
+            t => Assert.Equal("经验值+20", Game.Text(t, "Text")),
+            t => Assert.Equal("等级成功升至2级 “鱼行”已解锁", Game.Text(t, "Panel/Lv") + " " + Game.Text(t, "UnlockTip")),
+            t => Assert.Equal(new Color(1, 1, 0), Game.At(t, "Text").GetComponent<Text>().color),
+        };
+        Transform last = null;
+        for (int i = 0; i < checks.Length; i++)
+        {
+            Engine.Step(i == 0 ? 1 : 15);
+            last = panels.transform.GetChild(panels.transform.childCount - 1);
+            Assert.Equal(7 - i, MainLoad.TipShow.Count);
+            Engine.Step();
+            checks[i](last);
+        }
+        Assert.Equal(new Vector3(1, 1, 1), last.localScale);
+        Assert.Equal(4, MainLoad.UIAudioID);
+        Engine.Step(89);
+        Assert.False(last == null);
+        Engine.Step();
+        Assert.True(last == null);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ShowAnimeFadesInOnEnableAndBSizesItsBackToTheText()
+    {
+        Game.Start();
+        var a = new GameObject("A");
+        a.SetActive(false);
+        a.AddComponent<ShowAnimeA>().ColorA = 0.5f;
+        var b = new GameObject("B");
+        b.SetActive(false);
+        b.AddComponent<ShowAnimeB>().ColorA = 0.8f;
+        b.transform.Find("Text").GetComponent<RectTransform>().sizeDelta = new Vector2(200, 30);
+        a.SetActive(true);
+        b.SetActive(true);
+        Assert.Equal(0.5f, a.GetComponent<Image>().color.a);
+        Assert.Equal(0.8f, b.GetComponent<Image>().color.a);
+        Assert.Equal(1f, b.transform.Find("Text").GetComponent<Text>().color.a);
+        Assert.Equal(3, MainLoad.UIAudioID);
+        Engine.Step(6);
+        Assert.Equal(new Vector2(240, 50), b.GetComponent<RectTransform>().sizeDelta);
+        Assert.Equal(new Vector2(100, 100), a.GetComponent<RectTransform>().sizeDelta);
+    }
 }
