@@ -322,4 +322,186 @@ public class MainScreenTests
         Assert.Equal(new Vector2(240, 50), b.GetComponent<RectTransform>().sizeDelta);
         Assert.Equal(new Vector2(100, 100), a.GetComponent<RectTransform>().sizeDelta);
     }
+
+    // A building on the map: a hidden PerShopShow (scene data ClassID, ShopID) with its PerBuildShow art.
+    private static PerShopShow Shop(MapUI map, string name, int classId, int shopId)
+    {
+        var go = Game.At(map, name).gameObject;
+        go.SetActive(false);
+        var shop = go.AddComponent<PerShopShow>();
+        shop.ClassID = classId;
+        shop.ShopID = shopId;
+        var art = Add<PerBuildShow>(go.transform, "Build");
+        art.ClassID = classId.ToString();
+        art.ShopID = shopId.ToString();
+        return shop;
+    }
+
+    [Fact]
+    public void MainButtonsOpenTheirPanelsAndTheMapShowsAndOpensShopsByLevel()
+    {
+        Game.Start();
+        MainLoad.GuidOrder = 100;
+        var canvas = new GameObject("Canvas");
+        var panels = Add<PanelUI>(canvas.transform, "PanelUI");
+        var memory = Panel<GetMemoryPanel>(panels, "GetMemoryPanel");
+        var main = Add<MainUI>(canvas.transform, "MainUI");
+        var top = Add<AllTopBT>(canvas.transform, "AllTopBT");
+        var events = Add<AllTimeEvents>(canvas.transform, "AllTimeEvents");
+        var map = Game.Make<MapUI>();
+        var grain = Shop(map, "0", 0, 0);
+        var fish = Shop(map, "1", 0, 1);
+        FormulaData.AddOrRemoveCoins(600, "A");
+        Engine.Step(2);
+        Assert.True(grain.gameObject.activeSelf);
+        Assert.False(fish.gameObject.activeSelf);
+        Assert.Equal("粮铺", Game.Text(grain, "OpenBT/Text"));
+        Assert.Equal("0--1", grain.transform.Find("Build").GetChild(0).name);
+        Assert.True(Game.At(grain, "ActTip").gameObject.activeSelf);
+        Assert.True(Game.At(main, "KnowBT/Tip").gameObject.activeSelf);
+        Assert.True(Game.At(top, "DaySignBT").gameObject.activeSelf);
+        Assert.True(Game.At(top, "DouXishuaiBT/Tip").gameObject.activeSelf);
+        Assert.False(Game.At(top, "MarketBT/Tip").gameObject.activeSelf);
+
+        MainLoad.PerData[2] = "2";
+        Engine.Step(21);
+        Assert.True(fish.gameObject.activeSelf);
+        Assert.Equal("鱼行", Game.Text(fish, "OpenBT/Text"));
+        Assert.True(Game.At(main, "SkillBT/Tip").gameObject.activeSelf);
+        Game.Click(fish, "OpenBT");
+        Assert.True(MainLoad.isOpenBuyShopPanel);
+        Assert.Equal(new List<int> { 0, 1 }, MainLoad.Shop_Class_ID_Click);
+        Game.Click(panels, "Back");
+
+        MainLoad.ShopData_Sell_now[0][1] = "3";
+        MainLoad.ShopGetCoinsTip[0][2] = "30";
+        Engine.Step(2);
+        Assert.Equal("0-1", grain.transform.Find("Build").GetChild(0).name);
+        Assert.True(Game.At(grain, "ShopGetCoinsTip").gameObject.activeSelf);
+        Assert.Equal("粮铺<color=#B21A1A>空</color>", Game.Text(grain, "OpenBT/Text"));
+        Game.Click(grain, "OpenBT");
+        Assert.True(MainLoad.isOpenShopSellPanel);
+        Game.Click(panels, "Back");
+
+        foreach (var bt in new[] { "GoodsBT", "SkillBT", "KnowBT", "HaoMenBT", "TaskBT" })
+            Game.Click(main, bt);
+        Game.Click(top, "DaySignBT");
+        Game.Click(top, "MarketBT");
+        Game.Click(top, "DouXishuaiBT");
+        Assert.True(MainLoad.isOpenAllGoodsPanel && MainLoad.isOpenSkillPanel && MainLoad.isOpenKnowPanel && MainLoad.isOpenHaoMenPanel && MainLoad.isOpenTaskPanel);
+        Assert.True(MainLoad.isOpenSignPanel && MainLoad.isOpenMarketPanel && MainLoad.isOpenXishuaiPanel);
+        Game.Click(panels, "Back");
+
+        Engine.Step(MainLoad.TimeEventsCD_Now[0]);
+        Assert.False(Game.At(events, "0").gameObject.activeSelf);
+        Engine.Step();
+        Assert.True(Game.At(events, "0").gameObject.activeSelf);
+        Assert.False(Game.At(events, "1").gameObject.activeSelf);
+        Assert.Equal(new Vector2(80, 90), Game.At(events, "Back").GetComponent<RectTransform>().sizeDelta);
+        Game.Click(events, "0");
+        Engine.Step();
+        Assert.True(memory.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void SceneButtonsWaitForTheGuideAndShopsIgnoreATapThatEndsADrag()
+    {
+        Game.Start();
+        var main = Game.Make<MainUI>();
+        var top = Game.Make<AllTopBT>();
+        var map = Game.Make<MapUI>();
+        var grain = Shop(map, "0", 0, 0);
+        Engine.Step(2);
+        MainLoad.GuidOrder = 11;
+        foreach (var bt in new[] { "GoodsBT", "SkillBT", "KnowBT", "HaoMenBT", "TaskBT" })
+            Game.Click(main, bt);
+        Game.Click(top, "MarketBT");
+        Game.Click(grain, "OpenBT");
+        Assert.False(MainLoad.isOpenAllGoodsPanel || MainLoad.isOpenSkillPanel || MainLoad.isOpenKnowPanel || MainLoad.isOpenHaoMenPanel || MainLoad.isOpenTaskPanel);
+        Assert.False(MainLoad.isOpenMarketPanel || MainLoad.isOpenBuyShopPanel);
+        MainLoad.GuidOrder = 12;
+        MainLoad.isNoOpenSceneBT = true;
+        Game.Click(grain, "OpenBT");
+        Assert.False(MainLoad.isOpenBuyShopPanel);
+        MainLoad.isNoOpenSceneBT = false;
+        Game.Click(grain, "OpenBT");
+        Assert.True(MainLoad.isOpenBuyShopPanel);
+        Assert.Equal(13, MainLoad.GuidOrder);
+    }
+
+    [Fact]
+    public void TopButtonHintsFollowSignInMarketTimeAndCricketPlaysAndAMarketCannotStartTwice()
+    {
+        Game.Start();
+        MainLoad.GuidOrder = 100;
+        var top = Game.Make<AllTopBT>();
+        MainLoad.PerData[9] = DateTime.Now.Year + "|" + DateTime.Now.Month + "|" + DateTime.Now.Day;
+        MainLoad.PerData[15] = DateTime.Now.AddHours(-2).ToString();
+        FormulaData.AddOrRemoveCoins(499, "A");
+        Engine.Step();
+        Assert.False(Game.At(top, "DaySignBT").gameObject.activeSelf);
+        Assert.True(Game.At(top, "MarketBT/Tip").gameObject.activeSelf);
+        Assert.False(Game.At(top, "DouXishuaiBT/Tip").gameObject.activeSelf);
+        FormulaData.AddOrRemoveCoins(1, "A");
+        Engine.Step();
+        Assert.True(Game.At(top, "DouXishuaiBT/Tip").gameObject.activeSelf);
+        MainLoad.PerData[8] = "0";
+        Engine.Step();
+        Assert.False(Game.At(top, "DouXishuaiBT/Tip").gameObject.activeSelf);
+        MainLoad.PerData[11] = "1";
+        Game.Click(top, "MarketBT");
+        Assert.False(MainLoad.isOpenMarketPanel);
+        Assert.Equal("目前已是集市状态！", MainLoad.TipShow[0][1]);
+    }
+
+    [Fact]
+    public void TaskAndNobleHouseBadgesLightOnlyWhenTheirTermsAreMet()
+    {
+        Game.Start();
+        var main = Game.Make<MainUI>();
+        MainLoad.HaoMenTrade_now = new List<List<string>> { new List<string> { "1", "4", "3", "50", "1", "30" } };
+        MainLoad.NPCHave.Add(new List<string> { "1", "20" });
+        FormulaData.AddOrRemoveCoins(150, "A");
+        Engine.Step();
+        Assert.False(Game.At(main, "TaskBT/Tip").gameObject.activeSelf);
+        Assert.False(Game.At(main, "HaoMenBT/Tip").gameObject.activeSelf);
+        foreach (var task in MainLoad.TaskData_now) task[2] = task[1];
+        MainLoad.NPCHave[0][1] = "30";
+        Engine.Step(21);
+        Assert.True(Game.At(main, "TaskBT/Tip").gameObject.activeSelf);
+        Assert.True(Game.At(main, "HaoMenBT/Tip").gameObject.activeSelf);
+        MainLoad.HaoMenTrade_now[0][2] = "4";
+        MainLoad.TaskData_now[0][5] = "1";
+        Engine.Step(21);
+        Assert.False(Game.At(main, "TaskBT/Tip").gameObject.activeSelf);
+        Assert.False(Game.At(main, "HaoMenBT/Tip").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ThePoetryMeetingComesAfter18000FramesWithTheNextMeetAndItsClickRestartsIt()
+    {
+        Game.Start();
+        MainLoad.GuidOrder = 100;
+        MainLoad.PerData[7] = "3";
+        var panels = Game.Make<PanelUI>();
+        var ask = Panel<MeetAskPanel>(panels, "MeetAskPanel");
+        Game.At(ask.transform, "MingQI").gameObject.AddComponent<Text>();
+        var events = Game.Make<AllTimeEvents>();
+        MainLoad.TimeEventsCD_Now[0] = 100000;
+        Engine.Step(18000);
+        Assert.False(Game.At(events, "1").gameObject.activeSelf);
+        Engine.Step();
+        Assert.True(Game.At(events, "1").gameObject.activeSelf);
+        Assert.Equal(new Vector3(40, 0, 0), Game.At(events, "1").localPosition);
+        Assert.Equal("0", MainLoad.PerData[7]);
+        Game.Click(events, "1");
+        Engine.Step();
+        Assert.True(ask.activeSelf);
+        Assert.Equal(MainLoad.AllMeet[0][0], Game.Text(ask.transform, "Name"));
+        Engine.Step(100);
+        Assert.Equal(18000, MainLoad.TimeEventsCD_Now[1]);
+        Assert.False(Game.At(events, "1").gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
 }
