@@ -93,6 +93,8 @@ public class MainScreenTests
         Assert.Equal(12, MainLoad.GuidOrder);
         Assert.Equal("5", MainLoad.PropHave[0][1]);
         Engine.Step(2);
+        Assert.True(Game.At(guide, "12").gameObject.activeSelf);
+        Assert.False(Game.At(guide, "11").gameObject.activeSelf);
 
         Assert.True(Game.At(tipShop, "GuidTipA").gameObject.activeSelf);
         Game.Click(shopObj.transform, "OpenBT");
@@ -115,6 +117,7 @@ public class MainScreenTests
         Assert.Equal(17, MainLoad.GuidOrder);
         Engine.Step(2);
         Assert.False(guide.gameObject.activeSelf);
+        Assert.False(tipShop.gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
 
@@ -126,6 +129,8 @@ public class MainScreenTests
         MainLoad.ShopData_Coins_now[1] = "1";
         MainLoad.ShopData_Dang_now[1] = "1";
         MainLoad.PerData[1] = "7";
+        MainLoad.CoinsBill_now.Add(new List<string> { "张三", "1", "3000", "20", "0", "1" });
+        MainLoad.ShipHave_now.Add(new List<string> { "0", "1", "12", "2", "0", "null", "null", "null", "null", "null", "null", "null", "null" });
         var offers = MainLoad.HaoMenTrade_now;
         var top = Game.Make<TopUI>();
         var state = Game.Make<StateTipUI>();
@@ -145,9 +150,16 @@ public class MainScreenTests
         // three sales of two goods at price +20%: 2 * 24 + 48
         Assert.Equal("96", MainLoad.ShopGetCoinsTip[0][2]);
         Assert.Equal(new[] { "null", "null", "null", "null" }, MainLoad.ShopData_Sell_now[0].GetRange(4, 4));
-        Assert.Single(MainLoad.CoinsBill_now);
+        Assert.Equal(new[] { "2", "0" }, new[] { MainLoad.CoinsBill_now[0][1], MainLoad.CoinsBill_now[0][5] });
+        Assert.Equal("0", MainLoad.CoinsBill_now[1][1]);
         Assert.Single(MainLoad.Dang_now);
         Assert.NotSame(offers, MainLoad.HaoMenTrade_now);
+        Assert.Equal(new[] { "7", "1" }, MainLoad.ShipHave_now[0].GetRange(2, 2));
+        Assert.Equal("0(Clone)", Game.At(top, "PlayerLv/Show").GetChild(0).name);
+        MainLoad.GuidOrder = 100;
+        Game.Click(top, "SetBT");
+        Game.Click(top, "PlayerLv");
+        Assert.True(MainLoad.isOpenSetPanel && MainLoad.isOpenPlayerDataPanel);
         Assert.False(Game.At(state, "StateTip").gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
@@ -503,5 +515,93 @@ public class MainScreenTests
         Assert.Equal(18000, MainLoad.TimeEventsCD_Now[1]);
         Assert.False(Game.At(events, "1").gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
+    }
+
+    // One frame in which the pointer event reaches OnGUI at x.
+    private static void Pointer(EventType type, float x)
+    {
+        Input.mousePosition = new Vector3(x, 0, 0);
+        Event.current = new Event { type = type };
+        Engine.Step();
+    }
+
+    [Fact]
+    public void DraggingPansTheCameraWhichCoastsAfterReleaseAndStopsAtItsLimits()
+    {
+        Game.Start();
+        MainLoad.GuidOrder = 100;
+        Game.Make<AutoScaleUI>("Canvas");
+        var camera = Game.Make<CameraMove>("Main Camera").transform;
+        Pointer(EventType.MouseDown, 400);
+        Pointer(EventType.MouseDrag, 300);
+        Assert.Equal(1f, camera.position.x, 3);
+        Assert.True(MainLoad.isNoOpenSceneBT);
+        Pointer(EventType.MouseUp, 300);
+        Engine.Step(60);
+        // coasting from the last step (40, clamped) down to 0: 0.39 + 0.38 + ... + 0.01
+        Assert.Equal(8.8f, camera.position.x, 3);
+        Assert.Equal(camera.position.x, MainLoad.CameraPosiX);
+        Pointer(EventType.MouseDown, 400);
+        Assert.False(MainLoad.isNoOpenSceneBT);
+        Pointer(EventType.MouseDrag, 100);
+        Engine.Step();
+        Assert.Equal(10.8f, camera.position.x);
+        Pointer(EventType.MouseDrag, 2600);
+        Pointer(EventType.MouseUp, 2600);
+        Engine.Step();
+        Assert.Equal(-11f, camera.position.x);
+    }
+
+    [Fact]
+    public void TheCameraHoldsStillWhileAPanelIsOpenOrTheGuideRuns()
+    {
+        Game.Start();
+        Game.Make<AutoScaleUI>("Canvas");
+        var camera = Game.Make<CameraMove>("Main Camera").transform;
+        MainLoad.GuidOrder = 16;
+        Pointer(EventType.MouseDown, 400);
+        Pointer(EventType.MouseDrag, 300);
+        MainLoad.GuidOrder = 100;
+        MainLoad.isOpenUI = true;
+        Pointer(EventType.MouseDown, 400);
+        Pointer(EventType.MouseDrag, 300);
+        Engine.Step(60);
+        Assert.Equal(0f, camera.position.x);
+    }
+
+    [Fact]
+    public void TheCanvasScalesByWidthOnTallScreensAndByHeightOver17OnWideOnes()
+    {
+        Game.Start();
+        try
+        {
+            Screen.width = 1080;
+            Screen.height = 2340;
+            Assert.Equal(1.44f, Game.Make<AutoScaleUI>().GetComponent<CanvasScaler>().scaleFactor, 4);
+            Assert.Equal(1.44f, MainLoad.UIScaler, 4);
+            Screen.height = 1620;
+            Assert.Equal(1620 / 1.7f / 750, Game.Make<AutoScaleUI>().GetComponent<CanvasScaler>().scaleFactor, 4);
+            Assert.Equal(1620 / 1.7f / 750, MainLoad.UIScaler, 4);
+        }
+        finally
+        {
+            Screen.width = 750;
+            Screen.height = 1334;
+        }
+    }
+
+    [Fact]
+    public void ThePlayerIconChangesEveryTenLevels()
+    {
+        Game.Start();
+        var top = Game.Make<TopUI>();
+        MainLoad.PerData[2] = "10";
+        Engine.Step(2);
+        MainLoad.PerData[2] = "11";
+        Engine.Step(2);
+        var show = Game.At(top, "PlayerLv/Show");
+        Assert.Equal(1, show.childCount);
+        Assert.Equal("1(Clone)", show.GetChild(0).name);
+        Assert.Equal("Lv 11", Game.Text(top, "PlayerLv/Lv"));
     }
 }
