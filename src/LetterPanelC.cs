@@ -58,6 +58,7 @@ public class LetterPanelC : MonoBehaviour
         if (MainLoad.isCloseAD && MainLoad.isFinshAD && MainLoad.ADGet_ID == 11)
         {
             MainLoad.isFinshAD = false;
+            if (MainLoad.GuidOrder < 4) { MainLoad.GuidOrder = 4; };
             MainLoad.NormalData_Now[3] = "1";
             FormulaData.AddOrRemoveCoins(int.Parse(MainLoad.NormalData_Now[2]) * 5, "A");//奖励
             FormulaData.AddExp(MainLoad.EXPForAct[20]);

@@ -122,6 +122,26 @@ public class MainScreenTests
     }
 
     [Fact]
+    public void TakingTheLettersFivefoldRewardByAdAlsoMovesTheGuideOnToTheTraders()
+    {
+        Game.Start();
+        Game.Make<MainUpdate>();
+        var panels = Game.Make<PanelUI>();
+        var letter = Panel<LetterPanel>(panels, "LetterPanel", typeof(LetterPanelA), typeof(LetterPanelB), typeof(LetterPanelC));
+        MainLoad.GuidOrder = 1;
+        MainLoad.NormalData_Now = new List<string> { "newguid0", "0", "15", "0" };
+        MainLoad.isOpenLetterPanel = true;
+        Engine.Step(2);
+        Game.Click(letter.transform, "PanelA/SureBT");
+        Engine.Step(301);
+        Game.Click(letter.transform, "PanelC/DoubleBT");
+        Engine.Step();
+        Assert.Equal(75, Game.Coins());
+        Assert.False(MainLoad.isOpenLetterPanel);
+        Assert.Equal(4, MainLoad.GuidOrder);
+    }
+
+    [Fact]
     public void ADayRollsOverAfterDayCDFramesWhileShopsSellAndTheBankAndPawnshopFillUp()
     {
         Game.Start(Game.NewSaveDir());
