@@ -202,6 +202,24 @@ public class MainScreenTests
     }
 
     [Fact]
+    public void AWorkshopPaysForEachLearntRecipeAndTheInnForEachRoomItsLevelOpens()
+    {
+        Game.Start();
+        MainLoad.ShopData_Tech_now[0][1] = "1";
+        MainLoad.ShopData_Tech_now[0][3] = "0";
+        MainLoad.ShopData_Hotel_Now[1] = "1";
+        MainLoad.ShopData_Hotel_Now[3] = "0";
+        Game.Make<MainUpdate>();
+        Engine.Step();
+        // recipes 0-3 at level 1, +4%, 5 staff: 5 * (12 + 14 + 16 + 18)
+        Assert.Equal("300", MainLoad.ShopGetCoinsTip[8][2]);
+        Assert.Equal("1800", MainLoad.ShopData_Tech_now[0][3]);
+        // only room type 1 opens at inn level 1: (20 + 2) * 3 staff
+        Assert.Equal("66", MainLoad.ShopGetCoinsTip[14][2]);
+        Assert.Equal("1800", MainLoad.ShopData_Hotel_Now[3]);
+    }
+
+    [Fact]
     public void PauseHoldsTheDayAndAMarketSpeedsTheShopsAndCountsItsDaysDown()
     {
         Game.Start();
