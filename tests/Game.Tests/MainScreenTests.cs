@@ -103,6 +103,8 @@ public class MainScreenTests
         Game.Click(buy.transform, "BuyBT");
         Assert.Equal(14, MainLoad.GuidOrder);
         Engine.Step(2);
+        Game.Click(sell.transform, "FillBT");
+        Assert.Equal("5", MainLoad.PropHave[0][1]);
         var goods = Game.At(sell.transform, "CanSelect/Viewport/Content").GetChild(0).GetComponent<PerGoodsCanClick>();
         goods.OnPointerDown(null);
         Engine.Step();
