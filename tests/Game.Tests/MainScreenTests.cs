@@ -146,7 +146,7 @@ public class MainScreenTests
     [Fact]
     public void ADayRollsOverAfterDayCDFramesWhileShopsSellAndTheBankAndPawnshopFillUp()
     {
-        Game.Start(Game.NewSaveDir());
+        Game.Start();
         MainLoad.ShopData_Sell_now[0] = new List<string> { "0", "1", "1", "1200", "0|2", "1|1", "null", "null" };
         MainLoad.ShopData_Coins_now[1] = "1";
         MainLoad.ShopData_Dang_now[1] = "1";
