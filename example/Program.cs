@@ -47,6 +47,12 @@ public static class Program
     // The main scene's objects that run by themselves each frame; "Story" and "MainScene" run the same ones.
     static void BuildMainScene()
     {
+        // Prefab data: the scripts that the tips and the guide's people carry.
+        foreach (var tip in new[] { typeof(TextTip), typeof(CoinsTip), typeof(MemoryTip), typeof(PropTip), typeof(UpLvTip) })
+            ((GameObject)Resources.Load("TipShow/" + tip.Name)).AddComponent(tip);
+        ((GameObject)Resources.Load("AllNPC/NewGauid/0")).AddComponent<PerNomalGuid>();
+        ((GameObject)Resources.Load("AllNPC/NewGauid/1")).AddComponent<PerTraderGuid>();
+        ((GameObject)Resources.Load("AllNPC/NewGauid/2")).AddComponent<PerTraderGuid>().TradeID = 1;
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<AutoScaleUI>();
         var panels = Add<PanelUI>(canvas, "PanelUI");

@@ -22,7 +22,8 @@ namespace UnityEngine
             for (Transform t = transform; t != null; t = t.parent)
                 foreach (var c in t.gameObject.components)
                     if (c is T found) return found;
-            return default;
+            // None up the chain: the scene data is missing, so attach one here, as GetComponent does.
+            return GetComponent<T>();
         }
 
         public void SendMessage(string methodName) => owner.SendMessage(methodName);

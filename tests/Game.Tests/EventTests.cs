@@ -260,7 +260,6 @@ public class EventTests
         var ui = Scene();
         var events = Game.Make<AllTimeEvents>();
         var ask = Panel<MeetAskPanel>(ui, "MeetAskPanel");
-        Game.At(ask, "MingQI").GetComponent<Text>();
         var meet = Meeting(ui);
         MainLoad.TimeEventsCD_Now[1] = 1;
         Engine.Step(2);

@@ -538,7 +538,6 @@ public class MainScreenTests
         MainLoad.PerData[7] = "3";
         var panels = Game.Make<PanelUI>();
         var ask = Panel<MeetAskPanel>(panels, "MeetAskPanel");
-        Game.At(ask.transform, "MingQI").gameObject.AddComponent<Text>();
         var events = Game.Make<AllTimeEvents>();
         MainLoad.TimeEventsCD_Now[0] = 100000;
         Engine.Step(18000);
