@@ -216,8 +216,8 @@ public class MainScreenTests
         // recipes 0-3 at level 1, +4%, 5 staff: 5 * (12 + 14 + 16 + 18)
         Assert.Equal("300", MainLoad.ShopGetCoinsTip[8][2]);
         Assert.Equal("1800", MainLoad.ShopData_Tech_now[0][3]);
-        // only room type 1 opens at inn level 1: (20 + 2) * 3 staff
-        Assert.Equal("66", MainLoad.ShopGetCoinsTip[14][2]);
+        // only room type 1 opens at inn level 1: (20 + 2) * 3 staff, raised by the inn's income bonus
+        Assert.Equal("68", MainLoad.ShopGetCoinsTip[14][2]);
         Assert.Equal("1800", MainLoad.ShopData_Hotel_Now[3]);
     }
 
