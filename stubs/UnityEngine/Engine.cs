@@ -15,14 +15,12 @@ namespace UnityEngine
         private static List<(Action call, int due)> callbacks = new List<(Action, int)>();
         private static readonly List<Object> toDestroy = new List<Object>();
 
-        /// <summary>Frames run since the last Reset.</summary>
-        public static int FrameCount { get; private set; }
+        private static int FrameCount;
 
         /// <summary>Exceptions thrown by scripts since the last Reset, as written to the error output.</summary>
         public static List<string> Errors { get; } = new List<string>();
 
-        /// <summary>The scene's root objects.</summary>
-        public static IReadOnlyList<GameObject> Roots => roots;
+        internal static IReadOnlyList<GameObject> Roots => roots;
 
         /// <summary>Empties the scene, the pending calls and the placeholders: a fresh start.</summary>
         public static void Reset()

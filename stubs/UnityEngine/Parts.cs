@@ -10,13 +10,10 @@ namespace UnityEngine
         public string sortingLayerName { get; set; } = "Default";
     }
 
+    // Nothing is drawn, so a parameter set on the animation changes nothing that a script reads.
     public class Animator : Behaviour
     {
-        private readonly Dictionary<string, int> integers = new Dictionary<string, int>();
-
-        public void SetInteger(string name, int value) => integers[name] = value;
-
-        public int GetInteger(string name) => integers.TryGetValue(name, out var v) ? v : 0;
+        public void SetInteger(string name, int value) { }
     }
 
     public class AudioSource : Behaviour

@@ -12,26 +12,13 @@ public class EventTests
     // Start loads the first ad (ready a frame later).
     private static PanelUI Scene()
     {
-        Game.Start();
-        MainLoad.GuidOrder = 100;
-        var ui = Game.Make<PanelUI>();
+        var ui = Game.Scene();
         Game.Make<MainUpdate>();
         Engine.Step(2);
         return ui;
     }
 
-    // A panel under PanelUI, closed until its flag opens it.
-    private static T Panel<T>(PanelUI ui, string name) where T : Component
-    {
-        var go = Game.At(ui, name).gameObject;
-        go.SetActive(false);
-        return go.AddComponent<T>();
-    }
-
     private static T Sub<T>(Component panel, string path) where T : Component => Game.At(panel, path).gameObject.AddComponent<T>();
-
-    // A prefab under Resources that carries T.
-    private static void Prefab<T>(string path) where T : Component => ((GameObject)Resources.Load(path)).AddComponent<T>();
 
     private static bool Active(Component c, string path) => Game.At(c, path).gameObject.activeSelf;
 
@@ -50,7 +37,7 @@ public class EventTests
 
     private static XiShuaiPanel Crickets(PanelUI ui)
     {
-        var panel = Panel<XiShuaiPanel>(ui, "XishuaiPanel");
+        var panel = Game.Panel<XiShuaiPanel>(ui, "XishuaiPanel");
         var a = Sub<XiShuaiPanelA>(panel, "PanelA");
         Sub<XiShuaiAddOrRemoveCoins>(a, "AddBT");
         Sub<XiShuaiAddOrRemoveCoins>(a, "RemoveBT").AddOrRemove = 1;
@@ -61,19 +48,19 @@ public class EventTests
 
     private static MeetingPanel Meeting(PanelUI ui)
     {
-        var panel = Panel<MeetingPanel>(ui, "MeetingPanel");
+        var panel = Game.Panel<MeetingPanel>(ui, "MeetingPanel");
         Sub<MeetingPanelA>(panel, "PanelA");
         Sub<MeetingPanelB>(panel, "PanelB");
         var c = Sub<MeetingPanelC>(panel, "PanelC");
         for (int i = 0; i < 3; i++) Sub<ActForMeet>(c, "AllShow/" + i);
         Sub<MeetingPanelD>(panel, "PanelD");
-        Prefab<PerMeetFamousNPC>("PerMeetFamousNPC");
+        Game.Prefab<PerMeetFamousNPC>("PerMeetFamousNPC");
         return panel;
     }
 
     private static LetterPanelC Letters(PanelUI ui)
     {
-        var panel = Panel<LetterPanel>(ui, "LetterPanel");
+        var panel = Game.Panel<LetterPanel>(ui, "LetterPanel");
         Sub<LetterPanelA>(panel, "PanelA");
         Sub<LetterPanelB>(panel, "PanelB");
         return Sub<LetterPanelC>(panel, "PanelC");
@@ -84,13 +71,13 @@ public class EventTests
     {
         var ui = Scene();
         var main = Game.Make<MainUI>();
-        var panel = Panel<HaoMenPanel>(ui, "HaoMenPanel");
+        var panel = Game.Panel<HaoMenPanel>(ui, "HaoMenPanel");
         var a = Sub<HaoMenPanelA>(panel, "PanelA");
         var b = Sub<HaoMenPanelB>(panel, "PanelB");
         var c = Sub<HaoMenPanelC>(panel, "PanelC");
-        for (int i = 0; i < MainLoad.AllHaoMenData.Count; i++) Prefab<PerHaoMen>("AllHaoMen/" + i);
-        Prefab<PerHaoMenTrade>("PerHaoMenTrade");
-        Prefab<PerNPCIcon>("AllNPC/Famous/Icon/0");
+        for (int i = 0; i < MainLoad.AllHaoMenData.Count; i++) Game.Prefab<PerHaoMen>("AllHaoMen/" + i);
+        Game.Prefab<PerHaoMenTrade>("PerHaoMenTrade");
+        Game.Prefab<PerNPCIcon>("AllNPC/Famous/Icon/0");
         MainLoad.NPCHave.Add(new List<string> { "0", "30" });   // 沈括, of the 沈家 (house 0)
         MainLoad.PropHave.Clear();
         var offers = MainLoad.HaoMenTrade_now;                   // house 0's offers need 10, 20, … 80
@@ -223,7 +210,7 @@ public class EventTests
     {
         var ui = Scene();
         var events = Game.Make<AllTimeEvents>();
-        var panel = Panel<GetMemoryPanel>(ui, "GetMemoryPanel");
+        var panel = Game.Panel<GetMemoryPanel>(ui, "GetMemoryPanel");
         MainLoad.PerData[2] = "5";                    // level 5: 4 fragments
         Engine.Step(601);
         Assert.True(Active(events, "0"));
@@ -259,7 +246,7 @@ public class EventTests
     {
         var ui = Scene();
         var events = Game.Make<AllTimeEvents>();
-        var ask = Panel<MeetAskPanel>(ui, "MeetAskPanel");
+        var ask = Game.Panel<MeetAskPanel>(ui, "MeetAskPanel");
         var meet = Meeting(ui);
         MainLoad.TimeEventsCD_Now[1] = 1;
         Engine.Step(2);
@@ -326,7 +313,7 @@ public class EventTests
     public void FamousQuizWrongAnswerIsCorrectedThroughTheAdThenTripled()
     {
         var ui = Scene();
-        var panel = Panel<FamousQPanel>(ui, "FamousQPanel");
+        var panel = Game.Panel<FamousQPanel>(ui, "FamousQPanel");
         var a = Sub<FamousQPanelA>(panel, "PanelA");
         var b = Sub<FamousQPanelB>(panel, "PanelB");
         var c = Sub<FamousQPanelC>(panel, "PanelC");
@@ -401,7 +388,7 @@ public class EventTests
         Game.Start();
         MainLoad.GuidOrder = 100;
         var ui = Game.Make<PanelUI>();
-        var memory = Panel<GetMemoryPanel>(ui, "GetMemoryPanel");
+        var memory = Game.Panel<GetMemoryPanel>(ui, "GetMemoryPanel");
         var letter = Letters(ui);
         Game.Make<MainUpdate>();
         var held = typeof(ADShow).GetField("_lgAbsRewardVideoAd", BindingFlags.NonPublic | BindingFlags.Instance);

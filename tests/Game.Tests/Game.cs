@@ -46,6 +46,30 @@ public static class Game
         return dir;
     }
 
+    /// <summary>A started game past its guide, with PanelUI (its panels and the tip queue) in the scene.</summary>
+    public static PanelUI Scene()
+    {
+        Start();
+        MainLoad.GuidOrder = 100;
+        return Make<PanelUI>();
+    }
+
+    /// <summary>The panel under PanelUI carrying T and its sub-panels' scripts (PanelA, PanelB…), closed as the scene holds it.</summary>
+    public static T Panel<T>(PanelUI ui, string name = null, params Type[] parts) where T : Component
+    {
+        var go = ui.transform.Find(name ?? typeof(T).Name).gameObject;
+        go.SetActive(false);
+        for (int i = 0; i < parts.Length; i++)
+            go.transform.Find("Panel" + (char)('A' + i)).gameObject.AddComponent(parts[i]);
+        return go.GetComponent<T>();
+    }
+
+    /// <summary>The prefab at path (Resources) carrying T, as the asset holds it.</summary>
+    public static T Prefab<T>(string path) where T : Component => ((GameObject)Resources.Load(path)).GetComponent<T>();
+
+    /// <summary>The text of the tip queued last.</summary>
+    public static string LastTip() => MainLoad.TipShow[MainLoad.TipShow.Count - 1][1];
+
     /// <summary>A new root object carrying T (Awake and OnEnable run at once, Start on the next frame).</summary>
     public static T Make<T>(string name = null) where T : Component => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
 

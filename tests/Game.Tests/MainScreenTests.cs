@@ -11,34 +11,21 @@ public class MainScreenTests
     // A child object of parent carrying a new T, as the scene holds it.
     private static T Add<T>(Component parent, string path) where T : Component => Game.At(parent, path).gameObject.AddComponent<T>();
 
-    // A panel under PanelUI with its script and its sub-panels' scripts, closed as the scene holds it.
-    private static GameObject Panel<T>(PanelUI panels, string name, params Type[] parts) where T : Component
-    {
-        var panel = Game.At(panels, name).gameObject;
-        panel.SetActive(false);
-        panel.AddComponent<T>();
-        for (int i = 0; i < parts.Length; i++)
-            Game.At(panel.transform, "Panel" + (char)('A' + i)).gameObject.AddComponent(parts[i]);
-        return panel;
-    }
-
-    private static GameObject Prefab(string path) => (GameObject)Resources.Load(path);
-
     [Fact]
     public void TheGuideWalksFromTheLetterThroughTradeAndTheFirstShopToItsEnd()
     {
         Game.Start();
-        Prefab("AllNPC/NewGauid/0").AddComponent<PerNomalGuid>();
-        Prefab("AllNPC/NewGauid/1").AddComponent<PerTraderGuid>();
-        Prefab("AllNPC/NewGauid/2").AddComponent<PerTraderGuid>().TradeID = 1;
-        Prefab("AllGoods/click/0").AddComponent<PerGoodsCanClick>();
+        Game.Prefab<PerNomalGuid>("AllNPC/NewGauid/0");
+        Game.Prefab<PerTraderGuid>("AllNPC/NewGauid/1");
+        Game.Prefab<PerTraderGuid>("AllNPC/NewGauid/2").TradeID = 1;
+        Game.Prefab<PerGoodsCanClick>("AllGoods/click/0");
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<AutoScaleUI>();
         var panels = Add<PanelUI>(canvas.transform, "PanelUI");
-        var letter = Panel<LetterPanel>(panels, "LetterPanel", typeof(LetterPanelA), typeof(LetterPanelB), typeof(LetterPanelC));
-        var trade = Panel<TradePanel>(panels, "TradePanel", typeof(TradeInfoPanel), typeof(TradeProcessPanel), typeof(TradeEndPanel));
-        var buy = Panel<BuyShopPanel>(panels, "BuyShopPanel");
-        var sell = Panel<ShopSellPanel>(panels, "ShopSellPanel");
+        var letter = Game.Panel<LetterPanel>(panels, "LetterPanel", typeof(LetterPanelA), typeof(LetterPanelB), typeof(LetterPanelC));
+        var trade = Game.Panel<TradePanel>(panels, "TradePanel", typeof(TradeInfoPanel), typeof(TradeProcessPanel), typeof(TradeEndPanel));
+        var buy = Game.Panel<BuyShopPanel>(panels, "BuyShopPanel");
+        var sell = Game.Panel<ShopSellPanel>(panels, "ShopSellPanel");
         var guide = Add<GuidUI>(canvas.transform, "GuidUI");
         var camera = new GameObject("Main Camera");
         var npcs = Add<NPCSceneShow>(camera.transform, "NPCSceneShow");
@@ -129,7 +116,7 @@ public class MainScreenTests
         Game.Start();
         Game.Make<MainUpdate>();
         var panels = Game.Make<PanelUI>();
-        var letter = Panel<LetterPanel>(panels, "LetterPanel", typeof(LetterPanelA), typeof(LetterPanelB), typeof(LetterPanelC));
+        var letter = Game.Panel<LetterPanel>(panels, "LetterPanel", typeof(LetterPanelA), typeof(LetterPanelB), typeof(LetterPanelC));
         MainLoad.GuidOrder = 1;
         MainLoad.NormalData_Now = new List<string> { "newguid0", "0", "15", "0" };
         MainLoad.isOpenLetterPanel = true;
@@ -270,22 +257,22 @@ public class MainScreenTests
         Game.Start();
         MainLoad.GuidOrder = 100;
         var panels = Game.Make<PanelUI>();
-        var cricket = Panel<XiShuaiPanel>(panels, "XishuaiPanel", typeof(XiShuaiPanelA), typeof(XiShuaiPanelB), typeof(XiShuaiPanelC));
-        var set = Panel<SetPanel>(panels, "SetPanel");
+        var cricket = Game.Panel<XiShuaiPanel>(panels, "XishuaiPanel", typeof(XiShuaiPanelA), typeof(XiShuaiPanelB), typeof(XiShuaiPanelC));
+        var set = Game.Panel<SetPanel>(panels, "SetPanel");
         Engine.Step();
         Assert.False(Game.At(panels, "Back").gameObject.activeSelf);
         MainLoad.isOpenXishuaiPanel = true;
         MainLoad.isOpenSetPanel = true;
         MainLoad.isGamePause = true;
         Engine.Step();
-        Assert.True(cricket.activeSelf && set.activeSelf);
+        Assert.True(cricket.gameObject.activeSelf && set.gameObject.activeSelf);
         Assert.True(Game.At(cricket.transform, "PanelA").gameObject.activeSelf);
         Assert.False(Game.At(cricket.transform, "PanelB").gameObject.activeSelf);
         Assert.True(Game.At(panels, "Back").gameObject.activeSelf);
         Assert.True(MainLoad.isOpenUI && MainLoad.isGamePause);
         Game.Click(panels, "Back");
         Engine.Step();
-        Assert.False(cricket.activeSelf || set.activeSelf);
+        Assert.False(cricket.gameObject.activeSelf || set.gameObject.activeSelf);
         Assert.False(Game.At(panels, "Back").gameObject.activeSelf);
         Assert.False(MainLoad.isOpenUI || MainLoad.isGamePause);
         Assert.Empty(Engine.Errors);
@@ -314,11 +301,11 @@ public class MainScreenTests
     public void QueuedTipsShowOneEvery16FramesEachThroughItsOwnPrefab()
     {
         Game.Start();
-        Prefab("TipShow/TextTip").AddComponent<TextTip>();
-        Prefab("TipShow/CoinsTip").AddComponent<CoinsTip>();
-        Prefab("TipShow/MemoryTip").AddComponent<MemoryTip>();
-        Prefab("TipShow/PropTip").AddComponent<PropTip>();
-        Prefab("TipShow/UpLvTip").AddComponent<UpLvTip>();
+        Game.Prefab<TextTip>("TipShow/TextTip");
+        Game.Prefab<CoinsTip>("TipShow/CoinsTip");
+        Game.Prefab<MemoryTip>("TipShow/MemoryTip");
+        Game.Prefab<PropTip>("TipShow/PropTip");
+        Game.Prefab<UpLvTip>("TipShow/UpLvTip");
         Game.Make<AutoScaleUI>();
         var panels = Game.Make<PanelUI>();
         MainLoad.PerData[2] = "2";
@@ -396,7 +383,7 @@ public class MainScreenTests
         MainLoad.GuidOrder = 100;
         var canvas = new GameObject("Canvas");
         var panels = Add<PanelUI>(canvas.transform, "PanelUI");
-        var memory = Panel<GetMemoryPanel>(panels, "GetMemoryPanel");
+        var memory = Game.Panel<GetMemoryPanel>(panels, "GetMemoryPanel");
         var main = Add<MainUI>(canvas.transform, "MainUI");
         var top = Add<AllTopBT>(canvas.transform, "AllTopBT");
         var events = Add<AllTimeEvents>(canvas.transform, "AllTimeEvents");
@@ -452,7 +439,7 @@ public class MainScreenTests
         Assert.Equal(new Vector2(80, 90), Game.At(events, "Back").GetComponent<RectTransform>().sizeDelta);
         Game.Click(events, "0");
         Engine.Step();
-        Assert.True(memory.activeSelf);
+        Assert.True(memory.gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
 
@@ -537,7 +524,7 @@ public class MainScreenTests
         MainLoad.GuidOrder = 100;
         MainLoad.PerData[7] = "3";
         var panels = Game.Make<PanelUI>();
-        var ask = Panel<MeetAskPanel>(panels, "MeetAskPanel");
+        var ask = Game.Panel<MeetAskPanel>(panels, "MeetAskPanel");
         var events = Game.Make<AllTimeEvents>();
         MainLoad.TimeEventsCD_Now[0] = 100000;
         Engine.Step(18000);
@@ -548,7 +535,7 @@ public class MainScreenTests
         Assert.Equal("0", MainLoad.PerData[7]);
         Game.Click(events, "1");
         Engine.Step();
-        Assert.True(ask.activeSelf);
+        Assert.True(ask.gameObject.activeSelf);
         Assert.Equal(MainLoad.AllMeet[0][0], Game.Text(ask.transform, "Name"));
         Engine.Step(100);
         Assert.Equal(18000, MainLoad.TimeEventsCD_Now[1]);

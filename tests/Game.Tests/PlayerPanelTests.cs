@@ -10,36 +10,15 @@ using Xunit;
 
 public class PlayerPanelTests
 {
-    // A new game with the guide done and PanelUI (panels and tip queue) in the scene.
-    private static PanelUI Scene()
-    {
-        Game.Start();
-        MainLoad.GuidOrder = 100;
-        return Game.Make<PanelUI>();
-    }
-
-    // The panel object under PanelUI carrying its script, inactive as the scene holds it.
-    private static T Panel<T>(PanelUI ui) where T : Component
-    {
-        var go = Game.At(ui, typeof(T).Name).gameObject;
-        go.SetActive(false);
-        return go.GetComponent<T>();
-    }
-
-    // The row prefab (Resources) carrying its script.
-    private static void Row<T>(string path) where T : Component => ((GameObject)Resources.Load(path)).GetComponent<T>();
-
     private static bool On(Component c, string path) => Game.At(c, path).gameObject.activeSelf;
-
-    private static string LastTip() => MainLoad.TipShow[MainLoad.TipShow.Count - 1][1];
 
     [Fact]
     public void SkillsUpgradeForCoinsCappedByThePlayerLevel()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var main = Game.Make<MainUI>();
-        var panel = Panel<SkillPanel>(ui);
-        for (int i = 0; i < 4; i++) Row<PerSkill>("AllSkill/" + i);
+        var panel = Game.Panel<SkillPanel>(ui);
+        for (int i = 0; i < 4; i++) Game.Prefab<PerSkill>("AllSkill/" + i);
         FormulaData.AddOrRemoveCoins(1000, "A");
         Engine.Step();
         Game.Click(main, "SkillBT");
@@ -50,7 +29,7 @@ public class PlayerPanelTests
         Assert.Equal("200", Game.Text(rows, "0/UpBT/Conis/Num"));
 
         Game.Click(rows, "0/UpBT");                                   // level 1 player, level 1 skill
-        Assert.Equal("技能等级无法超过角色等级！", LastTip());
+        Assert.Equal("技能等级无法超过角色等级！", Game.LastTip());
         Assert.Equal("1", MainLoad.Skill_now[0][0]);
 
         MainLoad.PerData[2] = "3";
@@ -64,7 +43,7 @@ public class PlayerPanelTests
         Assert.Equal("40", MainLoad.PerData[3]);
 
         Game.Click(rows, "0/UpBT");                                   // 800 needed, 400 held
-        Assert.Equal("铜钱不足！", LastTip());
+        Assert.Equal("铜钱不足！", Game.LastTip());
         Assert.Equal("2", MainLoad.Skill_now[0][0]);
         Assert.Equal(400, Game.Coins());
 
@@ -79,10 +58,10 @@ public class PlayerPanelTests
     [Fact]
     public void ForesightUpgradesForMemoryFragmentsAndListsTheComingEvents()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var main = Game.Make<MainUI>();
-        var panel = Panel<KnowPanel>(ui);
-        Row<PerKnow>("PerKnow");
+        var panel = Game.Panel<KnowPanel>(ui);
+        Game.Prefab<PerKnow>("PerKnow");
         Engine.Step();
         Game.Click(main, "KnowBT");
         Engine.Step(3);
@@ -93,7 +72,7 @@ public class PlayerPanelTests
         Assert.Equal("10", Game.Text(panel, "UpBT/Memory/Num"));
 
         Game.Click(panel, "UpBT");                                    // no fragments yet
-        Assert.Equal("记忆碎片不足！", LastTip());
+        Assert.Equal("记忆碎片不足！", Game.LastTip());
         Assert.Equal("1", MainLoad.PerData[10]);
 
         MainLoad.PerData[1] = "35";
@@ -113,9 +92,9 @@ public class PlayerPanelTests
     [Fact]
     public void InventoryListsTheGoodsHeldEachTimeItOpens()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var main = Game.Make<MainUI>();
-        var panel = Panel<AllGoodsPanel>(ui);
+        var panel = Game.Panel<AllGoodsPanel>(ui);
         MainLoad.PropHave.Add(new List<string> { "3", "15" });
         MainLoad.PropHave.Add(new List<string> { "20", "2" });
         Engine.Step();
@@ -143,10 +122,10 @@ public class PlayerPanelTests
     [Fact]
     public void DailyTasksPayOnceAllAreDoneAndTheListRenews()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var main = Game.Make<MainUI>();
-        var panel = Panel<TaskPanel>(ui);
-        Row<PerTask>("PerTask");
+        var panel = Game.Panel<TaskPanel>(ui);
+        Game.Prefab<PerTask>("PerTask");
         Engine.Step();
         Game.Click(main, "TaskBT");
         Engine.Step(3);
@@ -157,7 +136,7 @@ public class PlayerPanelTests
         Assert.Equal("3", Game.Text(panel, "Memory/Num"));
 
         Game.Click(panel, "GetAward");                                // nothing done yet
-        Assert.Equal("任务未完成！", LastTip());
+        Assert.Equal("任务未完成！", Game.LastTip());
         Assert.Equal(0, Game.Coins());
 
         Game.Click(ui, "Back");
@@ -182,9 +161,9 @@ public class PlayerPanelTests
     [Fact]
     public void SignInPaysOnceADayAndHidesItsButton()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var top = Game.Make<AllTopBT>();
-        var panel = Panel<SignPanel>(ui);
+        var panel = Game.Panel<SignPanel>(ui);
         Engine.Step();
         MainLoad.GuidOrder = 5;
         Game.Click(top, "DaySignBT");                                 // locked during the guide
@@ -215,7 +194,7 @@ public class PlayerPanelTests
     [Fact]
     public void SettingsSwitchMusicAndSoundAndAreSaved()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         string dir = Application.persistentDataPath;
         var topUI = Game.Make<TopUI>();
         var music = Game.Make<MusicPlay>();
@@ -225,7 +204,7 @@ public class PlayerPanelTests
             Game.At(music, name).GetComponent<PerAudio>();
         }
         Game.Make<SaveData>();
-        var panel = Panel<SetPanel>(ui);
+        var panel = Game.Panel<SetPanel>(ui);
         Engine.Step(100);
         Assert.True(On(music, "BGM2"));
         Assert.Equal(0.5f, music.transform.Find("BGM2").GetComponent<AudioSource>().volume, 2);
@@ -260,11 +239,11 @@ public class PlayerPanelTests
     [Fact]
     public void MarketOpensAfterTheHourAndSpeedsTheShops()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var top = Game.Make<AllTopBT>();
         var tip = Game.Make<StateTipUI>();
         Game.Make<MainUpdate>();
-        var panel = Panel<MarketPanel>(ui);
+        var panel = Game.Panel<MarketPanel>(ui);
         MainLoad.ShopData_Sell_now[0][1] = "1";                       // one shop open
         Engine.Step();
         Game.Click(top, "MarketBT");
@@ -272,7 +251,7 @@ public class PlayerPanelTests
         Assert.Equal("60分钟后组织", Game.Text(panel, "HostBT/Text"));
         Assert.False(On(panel, "DoubleBT"));
         Game.Click(panel, "HostBT");                                  // the hour has not passed
-        Assert.Equal("等一会才能组织集市哦！", LastTip());
+        Assert.Equal("等一会才能组织集市哦！", Game.LastTip());
         Assert.Equal("0", MainLoad.PerData[11]);
 
         MainLoad.PerData[15] = DateTime.Now.AddHours(-2).ToString();
@@ -288,7 +267,7 @@ public class PlayerPanelTests
         Assert.Equal(cd - 2 - 2, int.Parse(MainLoad.ShopData_Sell_now[0][3]));   // 2 a frame, not 1
         Assert.Equal("集市剩余3天", Game.Text(tip, "StateTip/Text"));
         Game.Click(top, "MarketBT");
-        Assert.Equal("目前已是集市状态！", LastTip());
+        Assert.Equal("目前已是集市状态！", Game.LastTip());
         Assert.False(MainLoad.isOpenMarketPanel);
         Assert.Empty(Engine.Errors);
     }
@@ -296,9 +275,9 @@ public class PlayerPanelTests
     [Fact]
     public void PlayerDataShowsLevelFameAndExperience()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         var top = Game.Make<TopUI>();
-        var panel = Panel<PlayerDataPanel>(ui);
+        var panel = Game.Panel<PlayerDataPanel>(ui);
         Engine.Step();
         MainLoad.GuidOrder = 3;
         Game.Click(top, "PlayerLv");                                  // locked during the guide
@@ -326,10 +305,10 @@ public class PlayerPanelTests
     [Fact]
     public void AnAdTriplesTheTaskRewardAndRefreshesStopAtTheDailyCount()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         Game.Make<MainUpdate>();                                      // loads the first ad
-        var panel = Panel<TaskPanel>(ui);
-        Row<PerTask>("PerTask");
+        var panel = Game.Panel<TaskPanel>(ui);
+        Game.Prefab<PerTask>("PerTask");
         foreach (var id in new[] { "0", "1", "2" }) FormulaData.TaskFinish(id);
         MainLoad.isOpenTaskPanel = true;
         Engine.Step(3);
@@ -350,7 +329,7 @@ public class PlayerPanelTests
         Game.Click(panel, "UpdateBT");
         Engine.Step();
         Assert.Same(list, MainLoad.TaskData_now);
-        Assert.Equal("今日刷新次数已达上限！", LastTip());
+        Assert.Equal("今日刷新次数已达上限！", Game.LastTip());
         MainLoad.PerData[6] = "-1";                                   // a new real day
         Engine.Step(600);
         Assert.Equal("0", MainLoad.PerData[5]);
@@ -360,10 +339,10 @@ public class PlayerPanelTests
     [Fact]
     public void AnAdTriplesTheSignInAndDoublesTheMarket()
     {
-        var ui = Scene();
+        var ui = Game.Scene();
         Game.Make<MainUpdate>();
-        var sign = Panel<SignPanel>(ui);
-        var market = Panel<MarketPanel>(ui);
+        var sign = Game.Panel<SignPanel>(ui);
+        var market = Game.Panel<MarketPanel>(ui);
         MainLoad.PerData[2] = "2";
         MainLoad.isOpenSignPanel = true;
         Engine.Step(3);
@@ -387,7 +366,7 @@ public class PlayerPanelTests
     [Fact]
     public void TheForeseenDaysEventSetsThePriceFactorAndTheMarketRunsOut()
     {
-        Scene();
+        Game.Scene();
         Game.Make<MainUpdate>();
         var tip = Game.Make<StateTipUI>();
         var ev = MainLoad.KnowData_now[0];
@@ -413,10 +392,10 @@ public class PlayerPanelTests
     [Fact]
     public void AtTheMaxLevelsTheUpgradeButtonsGiveWayToTheMaxNote()
     {
-        var ui = Scene();
-        var know = Panel<KnowPanel>(ui);
-        var skills = Panel<SkillPanel>(ui);
-        for (int i = 0; i < 4; i++) Row<PerSkill>("AllSkill/" + i);
+        var ui = Game.Scene();
+        var know = Game.Panel<KnowPanel>(ui);
+        var skills = Game.Panel<SkillPanel>(ui);
+        for (int i = 0; i < 4; i++) Game.Prefab<PerSkill>("AllSkill/" + i);
         MainLoad.PerData[10] = MainLoad.KnowLvMax.ToString();
         MainLoad.PerData[1] = "10000";
         MainLoad.PerData[2] = "30";
@@ -426,7 +405,7 @@ public class PlayerPanelTests
         Assert.False(On(know, "UpBT"));
         Assert.True(On(know, "LvMaxTip"));
         Game.Click(know, "UpBT");
-        Assert.Equal("预知等级已达上限！", LastTip());
+        Assert.Equal("预知等级已达上限！", Game.LastTip());
         Assert.Equal("10000", MainLoad.PerData[1]);
         var rows = Game.At(skills, "AllSkill/Viewport/Content");
         Assert.False(On(rows, "2/UpBT"));

@@ -12,24 +12,15 @@ public class ShipTests
     // ships of the given kinds in its berths, opened by its flag.
     private static ShopShipPanel OpenShipyard(int coins, params string[] ships)
     {
-        Game.Start();
-        MainLoad.GuidOrder = 100;
+        var ui = Game.Scene();
         MainLoad.ShopData_Ship_now[1] = "1";
         FormulaData.AddOrRemoveCoins(coins, "A");
         foreach (string kind in ships)
             MainLoad.ShipHave_now.Add(new List<string> { kind, "1", "0", "0", "0", "null", "null", "null", "null", "null", "null", "null", "null" });
-        ((GameObject)Resources.Load("PerPointShip")).AddComponent<PerPointShip>();   // the row prefab's script
-        var ui = Game.Make<PanelUI>();
-        var go = ui.transform.Find("ShopShipPanel").gameObject;
-        go.SetActive(false);
-        var panel = go.AddComponent<ShopShipPanel>();
-        Game.At(panel, "PanelA").gameObject.AddComponent<ShopShipPanelA>();
-        Game.At(panel, "PanelB").gameObject.AddComponent<ShopShipPanelB>();
-        Game.At(panel, "PanelC").gameObject.AddComponent<ShopShipPanelC>();
+        Game.Prefab<PerPointShip>("PerPointShip");   // the row prefab's script
+        var panel = Game.Panel<ShopShipPanel>(ui, null, typeof(ShopShipPanelA), typeof(ShopShipPanelB), typeof(ShopShipPanelC), typeof(SureMakeShipPanel), typeof(ShopShipPanelE));
         Game.At(panel, "PanelC/GetCoinsPanel").gameObject.AddComponent<GetCoinsPanel_Ship>();
         Game.At(panel, "PanelC/GetGoodsPanel").gameObject.AddComponent<GetGoodsPanel_Ship>();
-        Game.At(panel, "PanelD").gameObject.AddComponent<SureMakeShipPanel>();
-        Game.At(panel, "PanelE").gameObject.AddComponent<ShopShipPanelE>();
         Game.At(panel, "PanelE/SelectPoint").gameObject.AddComponent<SelectPoint>();
         Game.At(panel, "PanelE/BuyPanel").gameObject.AddComponent<BuyPanel_Ship>();
         Game.At(panel, "PanelE/SellPanel").gameObject.AddComponent<SellPanel_Ship>();
@@ -62,8 +53,6 @@ public class ShipTests
         row.OnPointerUp(null);
     }
 
-    private static string LastTip() => MainLoad.TipShow[MainLoad.TipShow.Count - 1][1];
-
     [Fact]
     public void BuildingAShipPaysForItAndMainUpdateFinishesItDayByDay()
     {
@@ -86,7 +75,7 @@ public class ShipTests
         Game.Click(panel, "PanelD/SureBT");
         Assert.Equal(500000, Game.Coins());
         Assert.Single(MainLoad.ShipHave_now);
-        Assert.Equal("开始建造，经验值+5", LastTip());
+        Assert.Equal("开始建造，经验值+5", Game.LastTip());
         Engine.Step(2);
         Assert.Equal("建造中...\n(预计20天后完成)", Game.Text(Card(panel, "PanelA", 0), "State/Text"));
         Days(19);
@@ -96,7 +85,7 @@ public class ShipTests
         Assert.True(Game.At(Card(panel, "PanelA", 0), "LookBT").gameObject.activeSelf);
 
         Game.Click(panel, "PanelA/MakeBT");   // one berth at level 1
-        Assert.Equal("船坞已达最大停泊数量，请升级船坞！", LastTip());
+        Assert.Equal("船坞已达最大停泊数量，请升级船坞！", Game.LastTip());
         Assert.False(Game.At(panel, "PanelB").gameObject.activeSelf);
         Assert.Empty(Engine.Errors);
     }
@@ -174,14 +163,14 @@ public class ShipTests
         Game.Click(Card(panel, "PanelA", 0), "LookBT");
         Engine.Step();
         Game.Click(panel, "PanelC/UpLvBT");
-        Assert.Equal("请升级船坞！", LastTip());
+        Assert.Equal("请升级船坞！", Game.LastTip());
         Game.Click(panel, "PanelC/ExitBT");
 
         Game.Click(panel, "PanelA/UpLvBT");   // character level 1
-        Assert.Equal("店铺等级无法超过角色等级！", LastTip());
+        Assert.Equal("店铺等级无法超过角色等级！", Game.LastTip());
         MainLoad.PerData[2] = "2";
         Game.Click(panel, "PanelA/UpLvBT");   // no memory fragments
-        Assert.Equal("记忆碎片不足！", LastTip());
+        Assert.Equal("记忆碎片不足！", Game.LastTip());
         Assert.Equal("1", MainLoad.ShopData_Ship_now[1]);
         Assert.Equal(300000, Game.Coins());
         MainLoad.PerData[1] = "16";
@@ -198,14 +187,14 @@ public class ShipTests
         Assert.Equal("载量：2000", Game.Text(panel, "PanelC/CangNum"));
         Assert.Equal("速度：6", Game.Text(panel, "PanelC/Speed"));
         Game.Click(panel, "PanelC/UpLvBT");
-        Assert.Equal("请升级船坞！", LastTip());
+        Assert.Equal("请升级船坞！", Game.LastTip());
         Assert.Equal("2", MainLoad.ShipHave_now[0][1]);
 
         Game.Click(panel, "PanelC/ExitBT");
         Game.Click(panel, "PanelA/MakeBT");   // a second berth now
         Engine.Step(2);
         Game.Click(Card(panel, "PanelB", 1), "MakeBT");   // unlocked at level 2, but 2000000 coins
-        Assert.Equal("银钱不足！", LastTip());
+        Assert.Equal("银钱不足！", Game.LastTip());
         Assert.False(Game.At(panel, "PanelD").gameObject.activeSelf);
         Assert.Single(MainLoad.ShipHave_now);
         Assert.Empty(Engine.Errors);
@@ -219,7 +208,7 @@ public class ShipTests
         Engine.Step(2);
         Assert.Equal("建造速度：5", Game.Text(panel, "PanelA/MakeSpeed"));
         Game.Click(panel, "PanelA/AddManBT");   // a hand costs 4000
-        Assert.Equal("银钱不足", LastTip());
+        Assert.Equal("银钱不足", Game.LastTip());
         Assert.Equal("1", MainLoad.ShopData_Ship_now[2]);
         FormulaData.AddOrRemoveCoins(1000, "A");
         Game.Click(panel, "PanelA/AddManBT");
@@ -233,7 +222,7 @@ public class ShipTests
         {
             Game.Click(panel, "PanelA/Manager/AddBT");
             Engine.Step();
-            Assert.Equal(MainLoad.ShopData_Ship_now[0] == "1" ? "招募掌柜成功！" : "招募掌柜失败！", LastTip());
+            Assert.Equal(MainLoad.ShopData_Ship_now[0] == "1" ? "招募掌柜成功！" : "招募掌柜失败！", Game.LastTip());
             Engine.Step();   // the next ad loads
         }
         Assert.Equal("1", MainLoad.ShopData_Ship_now[0]);
@@ -262,14 +251,14 @@ public class ShipTests
         Assert.Equal("目的地：洛阳（航程4天）", Game.Text(buy, "ShipPoint"));
         Assert.True(MainLoad.isGamePause);
         Game.Click(buy, "GoBT");
-        Assert.Equal("未选择任何要采购的商品！", LastTip());
+        Assert.Equal("未选择任何要采购的商品！", Game.LastTip());
         Press(buy, "CanSelect", "3", 6 * 30 + 1);   // 31 steps of 50 into a hold of 1500
-        Assert.Equal("已达目前最大载量！", LastTip());
+        Assert.Equal("已达目前最大载量！", Game.LastTip());
         Assert.Equal("已选择商品(1500/1500)", Game.Text(buy, "TipB"));
         Press(buy, "Selected", "3");
         Assert.Equal("已选择商品(1450/1500)", Game.Text(buy, "TipB"));
         Game.Click(buy, "GoBT");
-        Assert.Equal("银钱不足！", LastTip());
+        Assert.Equal("银钱不足！", Game.LastTip());
         Assert.Equal(1000, Game.Coins());
         Assert.Equal("0", MainLoad.ShipHave_now[0][3]);
         Assert.Equal("null", MainLoad.ShipHave_now[0][5]);
@@ -288,11 +277,11 @@ public class ShipTests
         var sell = Voyage(panel, "SellBT", 4);
         Assert.Equal(2, Game.At(sell, "CanSelect/Viewport/Content").childCount);
         Game.Click(sell, "GoBT");
-        Assert.Equal("未选择任何要出售的商品！", LastTip());
+        Assert.Equal("未选择任何要出售的商品！", Game.LastTip());
         Press(sell, "CanSelect", "1");   // fewer than a step: all 30
         Engine.Step();
         Press(sell, "CanSelect", "13", 6 * 30 + 1);
-        Assert.Equal("已达目前最大载量！", LastTip());
+        Assert.Equal("已达目前最大载量！", Game.LastTip());
         Assert.Equal("已选择商品(1500/1500)", Game.Text(sell, "TipB"));
         Game.Click(sell, "GoBT");
         Assert.Equal(new List<List<string>> { new List<string> { "13", "530" }, new List<string> { "5", "100" } }, MainLoad.PropHave);

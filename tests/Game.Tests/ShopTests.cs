@@ -11,19 +11,9 @@ public class ShopTests
     // A started game past the guide, with coins, PanelUI and the shop panel T as its (closed) child.
     private static T Scene<T>(int coins, out PanelUI ui) where T : Component
     {
-        Game.Start();
-        MainLoad.GuidOrder = 100;
+        ui = Game.Scene();
         FormulaData.AddOrRemoveCoins(coins, "A");
-        ui = Game.Make<PanelUI>();
-        return Panel<T>(ui);
-    }
-
-    private static T Panel<T>(PanelUI ui) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        go.transform.parent = ui.transform;
-        return go.AddComponent<T>();
+        return Game.Panel<T>(ui);
     }
 
     // The map's button of a shop (scene data: ClassID, ShopID).
@@ -34,8 +24,6 @@ public class ShopTests
         s.ShopID = shopID;
         return s;
     }
-
-    private static string LastTip() => MainLoad.TipShow[MainLoad.TipShow.Count - 1][1];
 
     // The rest of the day's frames pass: MainUpdate rolls the day over on the next frame.
     private static void NextDay()
@@ -66,7 +54,7 @@ public class ShopTests
     public void BuyingAShopPaysItsPriceAndOpensItsPanel()
     {
         var buy = Scene<BuyShopPanel>(5000, out var ui);
-        var sell = Panel<ShopSellPanel>(ui);
+        var sell = Game.Panel<ShopSellPanel>(ui);
         var grain = ShopButton(0, 0);
         var meat = ShopButton(0, 2);
         Engine.Step();
@@ -76,7 +64,7 @@ public class ShopTests
         Assert.True(buy.gameObject.activeSelf);
         Assert.Equal("肉铺", Game.Text(buy, "Name"));
         Game.Click(buy, "BuyBT");
-        Assert.Equal("银钱不足！", LastTip());
+        Assert.Equal("银钱不足！", Game.LastTip());
         Assert.Equal(5000, Game.Coins());
         Assert.Equal("0", MainLoad.ShopData_Sell_now[2][1]);
 
@@ -87,7 +75,7 @@ public class ShopTests
         Engine.Step();
         Assert.Equal("粮铺", Game.Text(buy, "Name"));
         Game.Click(buy, "BuyBT");
-        Assert.Equal("成功买下本店铺，经验值+100", LastTip());
+        Assert.Equal("成功买下本店铺，经验值+100", Game.LastTip());
         Assert.Equal(4900, Game.Coins());
         Assert.Equal("1", MainLoad.ShopData_Sell_now[0][1]);
         Engine.Step();
@@ -113,7 +101,7 @@ public class ShopTests
         Engine.Step(2);
 
         Game.Click(sell, "UpLvBT");
-        Assert.Equal("记忆碎片不足！", LastTip());
+        Assert.Equal("记忆碎片不足！", Game.LastTip());
         MainLoad.PerData[1] = "10";
         Game.Click(sell, "UpLvBT");
         Game.Click(sell, "UpLvBT");
@@ -121,7 +109,7 @@ public class ShopTests
         Assert.Equal(10000 - 100 - 400, Game.Coins());
         Assert.Equal("4", MainLoad.PerData[1]);
         Game.Click(sell, "UpLvBT");
-        Assert.Equal("店铺等级无法超过角色等级！", LastTip());
+        Assert.Equal("店铺等级无法超过角色等级！", Game.LastTip());
         Game.Click(sell, "AddManBT");
         Assert.Equal("伙计：2(6)", Game.Text(sell, "manNum"));
         Assert.Equal(9500 - 100, Game.Coins());
@@ -183,7 +171,7 @@ public class ShopTests
         Assert.True(Game.At(folk, "UnLockTip").gameObject.activeSelf);
 
         Game.Click(tech, "UpLvBT");
-        Assert.Equal("记忆碎片不足！", LastTip());
+        Assert.Equal("记忆碎片不足！", Game.LastTip());
         MainLoad.PerData[1] = "30";
         Game.Click(tech, "UpLvBT");
         Assert.Equal("等级：5", Game.Text(tech, "Lv"));
@@ -212,7 +200,7 @@ public class ShopTests
     public void BankLendsToNamedBorrowersAndCollectsWhenTheDaysRunOut()
     {
         var bank = Scene<ShopCoinsPanel>(0, out var ui);
-        ((GameObject)Resources.Load("PerBill")).AddComponent<PerBill>();
+        Game.Prefab<PerBill>("PerBill");
         Game.Make<MainUpdate>();
         var button = ShopButton(2, 0);
         MainLoad.ShopData_Coins_now[1] = "1";
@@ -243,7 +231,7 @@ public class ShopTests
         var lent = MainLoad.CoinsBill_now[0];
         Assert.Equal(lent[0] + "借贷一笔！", Game.Text(row, "Info"));
         Game.Click(row, "YesBT");
-        Assert.Equal("银钱不足", LastTip());
+        Assert.Equal("银钱不足", Game.LastTip());
         Assert.Equal("0", lent[1]);
         int amount = int.Parse(lent[2]);
         FormulaData.AddOrRemoveCoins(amount, "A");
@@ -281,7 +269,7 @@ public class ShopTests
     public void PawnshopTakesAPledgeGenuineIntoGoodsOrFakeForExperience()
     {
         var dang = Scene<ShopDangPanel>(0, out var ui);
-        ((GameObject)Resources.Load("PerDang")).AddComponent<PerDang>();
+        Game.Prefab<PerDang>("PerDang");
         Game.Make<MainUpdate>();
         var button = ShopButton(5, 0);
         MainLoad.ShopData_Dang_now[1] = "1";
@@ -310,7 +298,7 @@ public class ShopTests
         var pledge = MainLoad.Dang_now[0];
         Assert.Equal(pledge[0] + "要当一件“" + MainLoad.AllGoods[int.Parse(pledge[1])][0] + "”", Game.Text(row, "Info"));
         Game.Click(row, "YesBT");
-        Assert.Equal("银钱不足！", LastTip());
+        Assert.Equal("银钱不足！", Game.LastTip());
         Assert.Single(MainLoad.Dang_now);
         int price = int.Parse(MainLoad.AllGoods[int.Parse(pledge[1])][1]) * int.Parse(pledge[2]) / 100;
         FormulaData.AddOrRemoveCoins(50000, "A");
@@ -318,14 +306,14 @@ public class ShopTests
         Game.Click(row, "YesBT");
         Assert.InRange(50000 - Game.Coins(), price - 1, price);   // floor of a float product
         Assert.Empty(MainLoad.Dang_now);
-        if (LastTip() == "此物为赝品，经验值+10")
+        if (Game.LastTip() == "此物为赝品，经验值+10")
         {
             Assert.Empty(MainLoad.PropHave);
             Assert.Equal(int.Parse(exp) + 10, int.Parse(MainLoad.PerData[3]));
         }
         else
         {
-            Assert.Equal(pledge[1] + "|1", LastTip());
+            Assert.Equal(pledge[1] + "|1", Game.LastTip());
             Assert.Equal(new[] { pledge[1], "1" }, MainLoad.PropHave[0]);
             Assert.Equal(int.Parse(exp) + 5, int.Parse(MainLoad.PerData[3]));
         }
@@ -335,7 +323,7 @@ public class ShopTests
     public void InnRoomsRiseToTheInnLevelAndPayWithItsIncomeBonus()
     {
         var hotel = Scene<ShopHotelPanel>(5000, out var ui);
-        for (int i = 1; i <= 8; i++) ((GameObject)Resources.Load("AllRoom/" + i)).AddComponent<PerRoom>();
+        for (int i = 1; i <= 8; i++) Game.Prefab<PerRoom>("AllRoom/" + i);
         Game.Make<MainUpdate>();
         var button = ShopButton(3, 0);
         MainLoad.ShopData_Hotel_Now[1] = "1";
@@ -350,7 +338,7 @@ public class ShopTests
         Assert.True(Game.At(two, "UnLockTip").gameObject.activeSelf);
 
         Game.Click(one, "UpLvBT");
-        Assert.Equal("请升级客栈等级！", LastTip());
+        Assert.Equal("请升级客栈等级！", Game.LastTip());
         Assert.Equal("1|1", MainLoad.ShopData_Hotel_Now[4]);
         Game.Click(hotel, "UpLvBT");
         Assert.Equal("等级：2", Game.Text(hotel, "Lv"));
@@ -386,7 +374,7 @@ public class ShopTests
         Engine.Step(2);
         Game.Click(tech, "Manager/AddBT");
         Engine.Step();
-        Assert.Equal("招募掌柜成功！", LastTip());
+        Assert.Equal("招募掌柜成功！", Game.LastTip());
         Assert.Equal("1", MainLoad.ShopData_Tech_now[1][0]);
         Assert.False(Game.At(tech, "Manager/AddBT").gameObject.activeSelf);
     }

@@ -118,7 +118,7 @@ public class StreetTests
         MainLoad.TaskData_now.Add(new List<string> { "9", "3", "0", "0", "0", "0" });
         MainLoad.TaskData_now.Add(new List<string> { "10", "3", "0", "0", "0", "0" });
         var ui = Game.Make<PanelUI>();
-        var trade = Panel<TradePanel, TradeInfoPanel, TradeProcessPanel, TradeEndPanel>(ui, "TradePanel");
+        var trade = Game.Panel<TradePanel>(ui, "TradePanel", typeof(TradeInfoPanel), typeof(TradeProcessPanel), typeof(TradeEndPanel)).transform;
         var seller = Game.Make<PerTrader_S>("0");
         seller.Dirction = 1;
         FormulaData.AddOrRemoveCoins(100000, "A");
@@ -294,22 +294,10 @@ public class StreetTests
         Assert.Empty(Engine.Errors);
     }
 
-    // The panel under PanelUI with its script and its sub-panels' scripts, closed as the scene has it.
-    private static Transform Panel<T, A, B, C>(PanelUI ui, string name)
-    {
-        var panel = Game.At(ui, name);
-        panel.gameObject.SetActive(false);
-        panel.GetComponent<T>();
-        Game.At(panel, "PanelA").GetComponent<A>();
-        Game.At(panel, "PanelB").GetComponent<B>();
-        Game.At(panel, "PanelC").GetComponent<C>();
-        return panel;
-    }
-
     // The antique trader's offer taken, and the antique panel (step A) it opens.
     private static Transform OpenAntiqueTrade(PanelUI ui)
     {
-        var gud = Panel<TradeGuDPanel, TradeGuDPanelA, TradeProcessPanel, TradeGuDPanelC>(ui, "TradeGuDPanel");
+        var gud = Game.Panel<TradeGuDPanel>(ui, "TradeGuDPanel", typeof(TradeGuDPanelA), typeof(TradeProcessPanel), typeof(TradeGuDPanelC)).transform;
         var trader = Game.Make<PerTrader_S>("8");
         Engine.Step(2);
         Game.Click(trader, "UI/1");
