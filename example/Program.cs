@@ -55,8 +55,7 @@ public static class Program
         ((GameObject)Resources.Load("AllNPC/NewGauid/2")).AddComponent<PerTraderGuid>().TradeID = 1;
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<AutoScaleUI>();
-        var panels = Add<PanelUI>(canvas, "PanelUI");
-        foreach (var part in new[] { typeof(MainUI), typeof(TopUI), typeof(AllTopBT), typeof(StateTipUI), typeof(AllTimeEvents), typeof(GuidUI) })
+        foreach (var part in new[] { typeof(PanelUI), typeof(MainUI), typeof(TopUI), typeof(AllTopBT), typeof(StateTipUI), typeof(AllTimeEvents), typeof(GuidUI) })
             Add(canvas, part.Name, part);
         foreach (var part in new[] { typeof(MainUpdate), typeof(SaveData), typeof(MusicPlay) })
             new GameObject(part.Name).AddComponent(part);
@@ -65,8 +64,6 @@ public static class Program
         foreach (var part in new[] { typeof(MapUI), typeof(NPCSceneShow), typeof(AllShipScene) })
             Add(camera, part.Name, part);
     }
-
-    static T Add<T>(GameObject parent, string name) where T : Component => (T)Add(parent, name, typeof(T));
 
     static Component Add(GameObject parent, string name, Type type)
     {

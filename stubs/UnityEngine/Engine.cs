@@ -52,20 +52,20 @@ namespace UnityEngine
                 if (!mb.started && Runs(mb))
                 {
                     mb.started = true;
-                    mb.CallMessage("Start", null, false);
+                    mb.CallMessage("Start");
                 }
             }
             foreach (var mb in live)
-                if (mb.started && Runs(mb)) mb.CallMessage("Update", null, false);
+                if (mb.started && Runs(mb)) mb.CallMessage("Update");
             var due = invokes.Where(x => x.due <= FrameCount).ToList();
             invokes = invokes.Where(x => x.due > FrameCount).ToList();
             foreach (var call in due)
-                if (call.target != null) call.target.CallMessage(call.method, null, false);
+                if (call.target != null) call.target.CallMessage(call.method);
             var calls = callbacks.Where(x => x.due <= FrameCount).ToList();
             callbacks = callbacks.Where(x => x.due > FrameCount).ToList();
             foreach (var call in calls) call.call();
             foreach (var mb in Live())
-                if (Runs(mb)) mb.CallMessage("OnGUI", null, false);
+                if (Runs(mb)) mb.CallMessage("OnGUI");
             Event.current = new Event();
             DestroyPending();
         }
@@ -120,20 +120,11 @@ namespace UnityEngine
             toDestroy.Clear();
             foreach (var obj in list)
             {
-                if (obj.destroyed) continue;
-                if (obj is GameObject go)
-                {
-                    foreach (var mb in go.AllBehaviours().ToList()) mb.Deactivate();
-                    MarkDestroyed(go);
-                    go.transform.Detach();
-                    RemoveRoot(go);
-                }
-                else if (obj is Component c)
-                {
-                    if (c is MonoBehaviour mb) mb.Deactivate();
-                    c.gameObject.components.Remove(c);
-                    c.destroyed = true;
-                }
+                if (obj.destroyed || !(obj is GameObject go)) continue;
+                foreach (var mb in go.AllBehaviours().ToList()) mb.Deactivate();
+                MarkDestroyed(go);
+                go.transform.Detach();
+                RemoveRoot(go);
             }
         }
 

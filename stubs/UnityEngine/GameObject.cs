@@ -87,7 +87,7 @@ namespace UnityEngine
             foreach (var c in components.ToList())
             {
                 if (c is MonoBehaviour mb && activeInHierarchy)
-                    received |= mb.CallMessage(methodName, value, true);
+                    received |= mb.CallMessage(methodName, value);
             }
             if (!received) Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
         }

@@ -2,7 +2,6 @@
 // names, Instantiate as a deep copy of a GameObject and Destroy deferred to the end of the frame.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -35,7 +34,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            var source = original as GameObject;
             if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
             var map = new Dictionary<Object, Object>();
             GameObject copy = source.CloneTree(map);
@@ -46,7 +45,7 @@ namespace UnityEngine
             }
             // Entering the scene runs Awake and OnEnable of the copy, as Unity does inside Instantiate.
             copy.transform.parent = null;
-            return original is Component ? map[original] : copy;
+            return copy;
         }
 
         public static void Destroy(Object obj)

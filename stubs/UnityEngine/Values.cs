@@ -72,7 +72,7 @@ namespace UnityEngine
         public static string persistentDataPath { get; set; } = System.IO.Path.Combine(Environment.CurrentDirectory, "save");
     }
 
-    public enum EventType { MouseDown = 0, MouseUp = 1, MouseDrag = 3, Repaint = 7, Layout = 8 }
+    public enum EventType { MouseDown = 0, MouseUp = 1, MouseDrag = 3, Layout = 8 }
 
     public class Event
     {
