@@ -48,8 +48,7 @@ public class PerGoodsCanClick : MonoBehaviour, IPointerDownHandler, IPointerUpHa
                 transform.parent.parent.parent.parent.gameObject.SendMessage("AddGoodsBT", name);
                 if (transform.Find("Num").gameObject.activeSelf)
                 {
-                    // The displayed count drops by the current step size and is not clamped at
-                    // zero here.
+                    // The displayed count drops by the amount the panel left in perSelectNumNow.
                     transform.Find("Num").GetComponent<Text>().text = (int.Parse(transform.Find("Num").GetComponent<Text>().text) - MainLoad.perSelectNumNow).ToString();
                 }
             }

@@ -309,6 +309,8 @@ public class SellPanel_Ship : MonoBehaviour
             }
 
 
+            // The clicked row lowers its count by what was really moved (0 when refused below).
+            MainLoad.perSelectNumNow = perSelect;
             DataShow();
             if (isCanSelectedUpdate == true) {
                 isCanSelectedUpdate = false;
@@ -319,6 +321,7 @@ public class SellPanel_Ship : MonoBehaviour
         }
         else
         {
+            MainLoad.perSelectNumNow = 0;
             MainLoad.TipShow.Add(new List<string> { "1", "已达目前最大载量！" });
         }
     }
@@ -388,6 +391,7 @@ public class SellPanel_Ship : MonoBehaviour
             }
         }
 
+        MainLoad.perSelectNumNow = perSelect;
         DataShow();//数据展示是必须的
         CanSelectShow();
         // The Selected list is rebuilt only when a line reaches zero, while CanSelect is always

@@ -29,7 +29,7 @@ public class UpLvTip : MonoBehaviour
 
         for (int i = 0; i < MainLoad.AllShopData_Sell.Count; i++)
         {
-            if (MainLoad.PerData[2] == MainLoad.AllShopData_Sell[i][9])
+            if (name == MainLoad.AllShopData_Sell[i][9])
             {
                 Shopname = MainLoad.AllShopData_Sell[i][0];
                 // The prefab id is the category digit followed by the row index. For example, sell
@@ -44,7 +44,7 @@ public class UpLvTip : MonoBehaviour
         {
             for (int i = 0; i < MainLoad.AllShopData_Tech.Count; i++)
             {
-                if (MainLoad.PerData[2] == MainLoad.AllShopData_Tech[i][9])
+                if (name == MainLoad.AllShopData_Tech[i][9])
                 {
                     Shopname = MainLoad.AllShopData_Tech[i][0];
                     ShopID = "1" + i.ToString();
@@ -56,7 +56,7 @@ public class UpLvTip : MonoBehaviour
 
         if (Shopname == "null")
         {
-            if (int.Parse(MainLoad.PerData[2]) == MainLoad.AllShopData_Coins[6])
+            if (int.Parse(name) == MainLoad.AllShopData_Coins[6])
             {
                 Shopname = "银号";
                 ShopID = "20";
@@ -65,7 +65,7 @@ public class UpLvTip : MonoBehaviour
 
         if (Shopname == "null")
         {
-            if (int.Parse(MainLoad.PerData[2]) == MainLoad.AllShopData_Hotel[0][6])
+            if (int.Parse(name) == MainLoad.AllShopData_Hotel[0][6])
             {
                 Shopname = "客栈";
                 ShopID = "30";
@@ -74,7 +74,7 @@ public class UpLvTip : MonoBehaviour
 
         if (Shopname == "null")
         {
-            if (int.Parse(MainLoad.PerData[2]) == MainLoad.AllShopData_Ship[6])
+            if (int.Parse(name) == MainLoad.AllShopData_Ship[6])
             {
                 Shopname = "船坞";
                 ShopID = "40";
@@ -83,7 +83,7 @@ public class UpLvTip : MonoBehaviour
 
         if (Shopname == "null")
         {
-            if (int.Parse(MainLoad.PerData[2]) == MainLoad.AllShopData_Dang[6])
+            if (int.Parse(name) == MainLoad.AllShopData_Dang[6])
             {
                 Shopname = "当铺";
                 ShopID = "50";

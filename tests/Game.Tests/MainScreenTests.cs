@@ -309,7 +309,7 @@ public class MainScreenTests
         Game.Make<AutoScaleUI>();
         var panels = Game.Make<PanelUI>();
         MainLoad.PerData[2] = "2";
-        foreach (var tip in new[] { "0|好", "1|坏", "2|500", "3|7", "4|3|15", "5|20", "6|2", "8|暴击" })
+        foreach (var tip in new[] { "0|好", "1|坏", "2|500", "3|7", "4|3|15", "5|20", "6|3", "8|暴击" })   // a level-3 tip queued at level 2
             MainLoad.TipShow.Add(new List<string> { tip.Substring(0, 1), tip.Substring(2) });
         var checks = new Action<Transform>[]
         {
@@ -319,7 +319,7 @@ public class MainScreenTests
             t => Assert.Equal("7", Game.Text(t, "Num")),
             t => Assert.Equal("15", Game.Text(t, "3(Clone)/Num")),
             t => Assert.Equal("经验值+20", Game.Text(t, "Text")),
-            t => Assert.Equal("等级成功升至2级 “鱼行”已解锁", Game.Text(t, "Panel/Lv") + " " + Game.Text(t, "UnlockTip")),
+            t => Assert.Equal("等级成功升至3级 “瓦肆”已解锁", Game.Text(t, "Panel/Lv") + " " + Game.Text(t, "UnlockTip")),
             t => Assert.Equal(new Color(1, 1, 0), Game.At(t, "Text").GetComponent<Text>().color),
         };
         Transform last = null;

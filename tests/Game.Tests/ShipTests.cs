@@ -283,6 +283,11 @@ public class ShipTests
         Press(sell, "CanSelect", "13", 6 * 30 + 1);
         Assert.Equal("已达目前最大载量！", Game.LastTip());
         Assert.Equal("已选择商品(1500/1500)", Game.Text(sell, "TipB"));
+        Assert.Equal("530", Game.Text(sell, "CanSelect/Viewport/Content/13/Num"));   // 29 steps of 50, then the 20 that fit
+        Press(sell, "Selected", "13");
+        Assert.Equal("1420", Game.Text(sell, "Selected/Viewport/Content/13/Num"));
+        Press(sell, "CanSelect", "13");
+        Assert.Equal("530", Game.Text(sell, "CanSelect/Viewport/Content/13/Num"));
         Game.Click(sell, "GoBT");
         Assert.Equal(new List<List<string>> { new List<string> { "13", "530" }, new List<string> { "5", "100" } }, MainLoad.PropHave);
         Assert.Equal("30", MainLoad.ShipHave_now[0][3]);   // 150 li at speed 5
