@@ -154,9 +154,12 @@ public class ADShow : Singeton<ADShow>
     private void OnRewardVerify(bool rewardVerify, float rewardAmount,
         string rewardName)
     {
-        // The reward counts as earned whenever verification fires; rewardVerify and the amount are
-        // not checked.
-        MainLoad.isFinshAD = true;
+        // The reward counts as earned only when the network verified it; the amount is not
+        // checked.
+        if (rewardVerify)
+        {
+            MainLoad.isFinshAD = true;
+        }
     }
 
     private void Android_OnVideoComplete()

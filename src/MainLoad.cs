@@ -1195,7 +1195,10 @@ public class MainLoad : MonoBehaviour
 
 
             //读取存档文件
-            xDoc.Load(XmlReader.Create(Application.persistentDataPath + "/" + saveName, rxml));
+            using (XmlReader reader = XmlReader.Create(Application.persistentDataPath + "/" + saveName, rxml))
+            {
+                xDoc.Load(reader);
+            }
             // Each child element of the root "data" is matched by name. A node of any other type,
             // such as text, would fail the cast to XmlElement.
             foreach (XmlElement xe in xDoc.SelectSingleNode("data"))

@@ -11,7 +11,9 @@ public class PlayerDataPanel : MonoBehaviour
     private Vector3 initPosi;
     private void OnEnable()
     {
-        // The layout position is read before the offset is added.
+        // The layout position is read before the offset is added; a slide still running from the
+        // last opening is finished first, so its end is read and not a point on the way.
+        transform.DOKill(true);
         initPosi = transform.localPosition;
         transform.localPosition = initPosi + new Vector3(-200f, 0, 0);
         OnEnableShow();

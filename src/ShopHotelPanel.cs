@@ -53,9 +53,9 @@ public class ShopHotelPanel : MonoBehaviour
             Destroy(transform.Find("AllRoom").Find("Viewport").Find("Content").GetChild(i).gameObject);
         }
         // Room cards sit two per row, 280 units apart, for indices 1..Count-1; index 0 is the
-        // manager entry, not a room. Example: Count 6 gives 5 rooms, floor(5/2)=2, height
-        // 40+560=600.
-        transform.Find("AllRoom").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 40 + 280 * Mathf.FloorToInt((MainLoad.AllShopData_Hotel.Count - 1) / 2f));
+        // manager entry, not a room. Example: Count 6 gives 5 rooms, ceil(5/2)=3 rows, height
+        // 40+840=880.
+        transform.Find("AllRoom").Find("Viewport").Find("Content").GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 40 + 280 * Mathf.CeilToInt((MainLoad.AllShopData_Hotel.Count - 1) / 2f));
         for (int i = 1; i < MainLoad.AllShopData_Hotel.Count; i++)
         {
             GameObject g = Instantiate((GameObject)Resources.Load("AllRoom/" + i.ToString()));

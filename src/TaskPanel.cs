@@ -202,8 +202,16 @@ public class TaskPanel : MonoBehaviour
     {
         MainLoad.UIAudioID = 1;
         // ADGet_ID records which reward the next finished ad grants: 1 refresh, 2 triple reward.
-        MainLoad.ADGet_ID = 1;
-        Singeton<ADShow>.Instance.FunctionDispatch("2");
+        // At today's cap the greyed button still gets the click, so no ad is shown.
+        if (int.Parse(MainLoad.PerData[5]) < MainLoad.TaskNumMaxDay)
+        {
+            MainLoad.ADGet_ID = 1;
+            Singeton<ADShow>.Instance.FunctionDispatch("2");
+        }
+        else
+        {
+            MainLoad.TipShow.Add(new List<string> { "1", "今日刷新次数已达上限！" });
+        }
     }
 
     /* 领取按钮 */

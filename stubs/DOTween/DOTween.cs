@@ -1,5 +1,5 @@
 // Stand-in for DOTween (DG.Tweening): each DO... shortcut sets its end value at once and returns a
-// tween on which SetEase chains; DOKill has nothing left to stop.
+// tween on which SetEase chains; DOKill has nothing left to stop or complete.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -48,7 +48,7 @@ namespace DG.Tweening
             return new Tweener();
         }
 
-        public static int DOKill(this Transform t) => 0;
+        public static int DOKill(this Transform t, bool complete = false) => 0;
 
         public static Tweener DOFade(this Graphic g, float endValue, float duration)
         {

@@ -244,7 +244,7 @@ public class MainScreenTests
         Game.Make<MainUpdate>();
         Engine.Step();
         Assert.Equal(new[] { "0", "20", "5" }, new[] { MainLoad.PerData[5], MainLoad.PerData[8], MainLoad.PerData[16] });
-        string today = DateTime.Now.Year.ToString() + DateTime.Now.Month + DateTime.Now.Day;
+        string today = DateTime.Now.Year + "|" + DateTime.Now.Month + "|" + DateTime.Now.Day;
         Assert.Equal(today, MainLoad.PerData[6]);
         MainLoad.PerData[8] = "3";
         Engine.Step(601);
