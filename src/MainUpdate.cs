@@ -417,14 +417,15 @@ public class MainUpdate : MonoBehaviour
             CD_updateTask = 600;
             // Day stamp joined with separators, as the sign-in's, so two different days never give
             // the same string. It is checked only every 600 frames.
-            if(System.DateTime.Now.Year.ToString()+"|"+System.DateTime.Now.Month.ToString()+"|"+System.DateTime.Now.Day.ToString()!=MainLoad.PerData[6])
+            string today = System.DateTime.Now.Year.ToString()+"|"+System.DateTime.Now.Month.ToString()+"|"+System.DateTime.Now.Day.ToString();
+            if(today!=MainLoad.PerData[6])
             {
                 // These fields are daily limits restored once per real calendar day, and the new
                 // stamp stops them from being reset again that day.
                 MainLoad.PerData[16] = MainLoad.BuQiNumMax;
                 MainLoad.PerData[8] = MainLoad.XiShuaiNumMax.ToString();
                 MainLoad.PerData[5] = "0";
-                MainLoad.PerData[6] = System.DateTime.Now.Year.ToString()+"|"+System.DateTime.Now.Month.ToString()+"|"+System.DateTime.Now.Day.ToString();
+                MainLoad.PerData[6] = today;
                 MainLoad.isSaveData = true;
             }
         }
